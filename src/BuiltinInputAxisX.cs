@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+	/// <summary>
+	/// Reads the "Horizontal" input axis. Outside Play mode it returns 0.
+	/// </summary>
+	[Help("en", "A built-in Variable that returns the current value of the virtual horizontal input axis.")]
+	[Help("es", "Una Variable integrada que devuelve el valor del eje virtual horizontal de entrada.")]
+	[AddComponentMenu("")]
+	public sealed class BuiltinInputAxisX : BuiltinVariable
+	{
+		public override float floatValue
+		{
+			get { return Application.isPlaying ? Input.GetAxis("Horizontal") : 0f; }
+		}
+
+		protected override System.Type GetVariableType()
+		{
+			return typeof(float);
+		}
+
+		protected override string GetVariableId()
+		{
+			return "Input Axis X";
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+namespace GameFlow {
+    /// Notifies the game is over.
+    [AddComponentMenu("")]
+    [Help("en", "Notifies the game is over.")]
+    [Help("es", "Notifica que el juego ha terminado.")]
+    public sealed class GameOver: Action {
+
+        /// <summary>
+        /// Messages are built once and shared by all instances.
+        /// </summary>
+        private static LocalizedString alreadyOver = LocalizedString.Create()
+            .Add("en", "Ignoring 'Game Over' action: Game is already over.")
+            .Add("es", "Ignorando accion 'Game Over': El juego ya ha terminado.");
+
+        private static LocalizedString nonStarted = LocalizedString.Create()
+            .Add("en", "Ignoring 'Game Over' action: Game is not started.")
+            .Add("es", "Ignorando accion 'Game Over': El juego aún no ha sido iniciado.");
+
+        /// <summary>
+        /// The warnings are only informational; Game.Finish is called in every case.
+        /// </summary>
+        protected override void OnExecute() {
+            if (Game.over)
+                Log.Warning(alreadyOver, gameObject);
+            else if (!Game.started)
+                Log.Warning(nonStarted, gameObject);
+            Game.Finish();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+    /// <summary>
+    /// Obsolete placeholder kept so old serialized references still resolve.
+    /// </summary>
+    [AddComponentMenu("")]
+    public sealed class GetGUITextureProperty : Function, IObsolete
+    {
+    }
+}

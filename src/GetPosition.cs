@@ -1,0 +1,35 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+    /// <summary>
+    /// Outputs the world-space position of a Transform.
+    /// </summary>
+    [AddComponentMenu("")]
+    [Help("en", "Gets the 3D world position of the specified object.")]
+    [Help("es", "Devuelve la posición 3D en el mundo del objeto especificado.")]
+    public sealed class GetPosition : Function
+    {
+        [SerializeField] private Transform _target;
+        [SerializeField] private Variable _targetVar;
+
+        protected override void OnExecute()
+        {
+            if (_output == null)
+            {
+                return;
+            }
+            // The field takes precedence, and the variable is used only when the field is empty.
+            Transform t = _target;
+            if (t == null)
+            {
+                t = _targetVar.GetComponent<Transform>(_target);
+            }
+            // When no Transform is found, the previous output is kept.
+            if (t != null)
+            {
+                _output.SetValue(t.position);
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+    [Help("en", "Program to be executed once a Collider in the listening range is no longer colliding with another one.")]
+    [Help("es", "Programa que se ejecutará una vez un Collider en el rango de escucha deje de colisionar con otro.")]
+    [AddComponentMenu("")]
+    public sealed class OnCollisionExit : CollisionEventProgram
+    {
+        /// <summary>
+        /// Controllers currently subscribed; kept so they can be released when the hierarchy
+        /// changes.
+        /// </summary>
+        private EventController[] _controllers;
+
+        protected override void RegisterAsListener()
+        {
+            // Stores the 3D collision controllers found so they can be unsubscribed later.
+            _controllers = RegisterAsListener(typeof(CollisionExitEvent), typeof(CollisionController), CollisionController.AddController);
+
+            // Scene-wide listening also needs the global event list, not only the per-object
+            // controllers.
+            if (listeningRange == EventListeningRange.SceneHierarchy)
+            {
+                CollisionExitEvent.AddListener(this);
+            }
+        }
+
+        protected override void UnRegisterAsListener()
+        {
+            // Removing from the global list is done in every range, so it works even if the
+            // program was never added.
+            CollisionExitEvent.RemoveListener(this);
+            UnRegisterAsListener(typeof(CollisionExitEvent), typeof(CollisionController));
+        }
+
+        /// <summary>
+        /// Unity calls this when direct children change; new children need their controllers
+        /// included.
+        /// </summary>
+        void OnTransformChildrenChanged()
+        {
+            if (listeningRange == EventListeningRange.GameObjectHierarchy)
+            {
+                // Unsubscribes the old set before replacing it so no controller is subscribed
+                // twice.
+                UnsubscribeFrom(_controllers, typeof(CollisionExitEvent));
+                _controllers = EventController.GetControllersInHierarchyOf(typeof(CollisionController), listeningTarget, CollisionController.AddController);
+                SubscribeTo(_controllers, typeof(CollisionExitEvent));
+            }
+        }
+    }
+}

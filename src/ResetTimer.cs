@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+namespace GameFlow
+{
+    [Help("en", "Resets and stops the specified Timer.")]
+    [Help("es", "Reinicia y detiene el temporizador (Timer) especificado.")]
+    [AddComponentMenu("")]
+    public sealed class ResetTimer : Action
+    {
+        [SerializeField]
+        private Timer   _target;
+
+        [SerializeField]
+        private Variable _targetVar;
+
+        protected override void OnExecute()
+        {
+            Timer timer = _targetVar.GetValue(_target) as Timer;
+            Execute(timer);
+        }
+
+        public static void Execute(Timer timer)
+        {
+            if (timer != null)
+            {
+                // Stops the timer and resets it, rather than only pausing it.
+                timer.Stop(true);
+            }
+        }
+
+        protected override void OnDelegate()
+        {
+            Skip();
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+    /// <summary>
+    /// Sets the X value of the data structure stored in the specified Variable.
+    /// </summary>
+    [Help("en", "Sets the X value of the data structure stored in the specified Variable.")]
+    [Help("es", "Modifica el valor X de la estructura de datos guardada en la Variable especificada.")]
+    [AddComponentMenu("")]
+    public sealed class SetX : Action
+    {
+        /// <summary>
+        /// The data types that have an X component.
+        /// </summary>
+        public enum TargetType
+        {
+            Vector2,
+            Vector3,
+            Vector4,
+            Rect,
+            Quaternion,
+        }
+
+        [SerializeField] private Variable _variable;
+        /// <summary>
+        /// Defaults to Vector3, the most common target.
+        /// </summary>
+        [SerializeField] private TargetType _targetType = TargetType.Vector3;
+        [SerializeField] private float _value;
+        [SerializeField] private Variable _valueVar;
+
+        public float value
+        {
+            get { return _valueVar.GetValue(_value); }
+        }
+
+        /// <summary>
+        /// Each case reads a copy, changes X and writes it back with SetValue.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            // Check references.
+            if (_variable == null)
+            {
+                return;
+            }
+
+            switch (_targetType)
+            {
+                // The Vector2 is widened to Vector3, so SetValue receives a Vector3 with z set to
+                // 0.
+                case TargetType.Vector2:
+                {
+                    // Get vector.
+                    Vector3 vector = _variable.vector2Value;
+
+                    // Set value.
+                    vector.x = value;
+
+                    // Apply value.
+                    _variable.SetValue(vector);
+                }
+                break;
+                case TargetType.Vector3:
+                {
+                    // Get vector.
+                    Vector3 vector = _variable.vector3Value;
+
+                    // Set value.
+                    vector.x = value;
+
+                    // Apply value.
+                    _variable.SetValue(vector);
+                }
+                break;
+                case TargetType.Vector4:
+                {
+                    // Get vector.
+                    Vector4 vector = _variable.vector4Value;
+
+                    // Set value.
+                    vector.x = value;
+
+                    // Apply value.
+                    _variable.SetValue(vector);
+                }
+                break;
+                // For a Rect, X is its position, so the width stays the same.
+                case TargetType.Rect:
+                {
+                    // Get vector.
+                    Rect vector = _variable.rectValue;
+
+                    // Set value.
+                    vector.x = value;
+
+                    // Apply value.
+                    _variable.SetValue(vector);
+                }
+                break;
+                // Only X is replaced; the quaternion is not normalized again.
+                case TargetType.Quaternion:
+                {
+                    // Get vector.
+                    Quaternion vector = _variable.quaternionValue;
+
+                    // Set value.
+                    vector.x = value;
+
+                    // Apply value.
+                    _variable.SetValue(vector);
+                }
+                break;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace GameFlow {
+
+/// <summary>
+/// Trigger exit event. It has its own listener list.
+/// </summary>
+public sealed class TriggerExitEvent : TriggerEvent {
+    private static List<IEventListener> _listeners = new List<IEventListener>();
+
+    public override void DispatchToAll() {
+        EventDispatcher.DispatchEvent(this, _listeners);
+    }
+
+    public static void AddListener(IEventListener listener) {
+        _listeners.AddOnlyOnce(listener);
+    }
+
+    public static void RemoveListener(IEventListener listener) {
+        _listeners.Remove(listener);
+    }
+} // class TriggerExitEvent
+
+} // namespace GameFlow

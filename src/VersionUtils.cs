@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+namespace GameFlow {
+  public static class VersionUtils {
+    public static int[] VersionStringToNumbers(string version) {
+      // A "b" marker is removed, so "2019.1b2" is read as 2019, 12.
+      string[] splits = version.Replace("b", "").Split("."[0]);
+      int[] result = new int[3];
+      for (int i = 0; i < result.Length; ++i) {
+        // A part that fails to parse is left at 0, and missing parts default to 0.
+        try {
+          result[i] = i < splits.Length ? Convert.ToInt32(splits[i]) : 0;
+        }
+        catch { }
+      }
+
+      return result;
+    }
+
+    public static int VersionStringToInt(string version) {
+      int[] numbers = VersionStringToNumbers(version);
+      return VersionNumbersToInt(numbers[0], numbers[1], numbers[2]);
+    }
+
+    public static int VersionNumbersToInt(int major, int minor, int fix) {
+      // Example: 2018.1.5 gives 2018000 + 100 + 5 = 2018105. A minor above 9 or a fix above 99 can
+      // run into the next field.
+      int old = (major * 1000) + (minor * 100) + fix;
+      return old;
+    }
+
+    public static int v10Int = VersionStringToInt("1.0");
+  }
+}

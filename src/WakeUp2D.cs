@@ -1,0 +1,42 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+	[Help("en", "Wakes up the specified Rigidbody2D component.")]
+	[Help("es", "Despierta al componente Rigidbody2D especificado.")]
+	[AddComponentMenu("")]
+	public sealed class WakeUp2D : Action
+	{
+		/// <summary>
+		/// The serialized field wins whenever it is set. The Variable is consulted only when the
+		/// field is null.
+		/// </summary>
+		[SerializeField] Rigidbody2D _target;
+		[SerializeField] Variable _targetVar;
+
+		protected override void OnExecute()
+		{
+			var rb2d = _target;
+
+			if (rb2d == null)
+			{
+				rb2d = _targetVar.GetComponent<Rigidbody2D>(_target);
+			}
+
+			Execute(rb2d);
+		}
+
+		public static void Execute(Rigidbody2D rb)
+		{
+			if (rb != null)
+			{
+				rb.WakeUp();
+			}
+		}
+
+		protected override void OnDelegate()
+		{
+			Skip();
+		}
+	}
+}
