@@ -197,12 +197,12 @@ namespace GameFlow
 			bool flag = false;
 			while (!flag)
 			{
-				flag = _sequence.Step();
+				flag = _sequence.Step(false);
 
 				// A breakpoint pauses the editor and hands control back.
 				if (_sequence.breakpoint && !ProgramExecutor.executing)
 				{
-					EditorUtils.SelectGameObject(gameObject, bringToFront:false);
+					EditorUtils.SelectGameObject(gameObject, false);
 					EditorUtils.PauseEditor();
 					break;
 				}

@@ -43,7 +43,7 @@ namespace GameFlow
 					Transform t = _referenceVar.GetComponent(_reference);
 					if (t == null) {
 						// Unlike most blocks, a missing reference clears the output to null.
-						_output.SetValue(null);
+						_output.SetValue((GameObject)null);
 						return;
 					}
 					reference = t.position;
@@ -129,7 +129,7 @@ namespace GameFlow
 			}
 			
 			// Reached for an empty list, an all-null list or any other element type.
-			output.SetValue(null);
+			output.SetValue((GameObject)null);
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace GameFlow
                     UnityEngine.Ray r = ray.ToUnityRay();
                     // The point is taken from element zero of the returned array, so the query is
                     // expected to give the nearest hit first.
-                    RaycastHit[] hits = Physics.RaycastAll(r, ray.length, _layers);
+                    UnityEngine.RaycastHit[] hits = Physics.RaycastAll(r, ray.length, _layers);
                     
                     // With no hit, the output keeps its previous value.
                     if (hits.Length == 0)
@@ -73,7 +73,7 @@ namespace GameFlow
                 {
                     // The 2D branch uses the ray's origin and direction directly instead of
                     // converting it to a Unity ray.
-                    RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, ray.direction, ray.length, _layers);
+                    UnityEngine.RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, ray.direction, ray.length, _layers);
 
                     if (hits.Length == 0)
                         return;
@@ -112,7 +112,7 @@ namespace GameFlow
             //Get impact point for 3D Ray
             {
                 UnityEngine.Ray r = ray.ToUnityRay();
-                RaycastHit[] hits = Physics.RaycastAll(r, ray.length, layers);
+                UnityEngine.RaycastHit[] hits = Physics.RaycastAll(r, ray.length, layers);
 
                 if (hits.Length == 0)
                     return noImpact;
@@ -140,7 +140,7 @@ namespace GameFlow
 
             //Get impact point for 2D Ray
             {
-                RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, ray.direction, ray.length, layers);
+                UnityEngine.RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, ray.direction, ray.length, layers);
 
                 if (hits.Length == 0)
                     return noImpact;

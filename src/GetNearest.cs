@@ -39,7 +39,7 @@ namespace GameFlow
                     {
                         // A missing reference Transform clears the output instead of leaving a
                         // stale result.
-                        _output.SetValue(null);
+                        _output.SetValue((GameObject)null);
                         return;
                     }
                     position = reference.position;
@@ -123,7 +123,7 @@ namespace GameFlow
                 }
             }
             // Reached for empty lists, lists of only nulls, and lists of any other type.
-            output.SetValue(null);
+            output.SetValue((GameObject)null);
         }
     }
 }

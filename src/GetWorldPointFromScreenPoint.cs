@@ -30,8 +30,8 @@ namespace GameFlow
             if (_useRaycasting)
             {
                 // Z is left at 0; only x and y of the screen point are used to build the ray.
-                Ray ray = cam.ScreenPointToRay(new Vector3(position.x, position.y));
-                RaycastHit hit;
+                UnityEngine.Ray ray = cam.ScreenPointToRay(new Vector3(position.x, position.y));
+                UnityEngine.RaycastHit hit;
 
                 if (Physics.Raycast(ray, out hit))
                 {

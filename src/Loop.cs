@@ -76,7 +76,7 @@ namespace GameFlow
 			// leaves early.
 			while (!executed)
 			{
-				executed = _sequence.Step();
+				executed = _sequence.Step(false);
 
 				if (_sequence.breakpoint && !ProgramExecutor.executing)
 				{

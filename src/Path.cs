@@ -374,6 +374,28 @@ namespace GameFlow {
 			return null;
 		}
 		
+		/// <summary>
+		/// Position at the given distance along the path, measured from its end when Backward.
+		/// </summary>
+		public Vector3 GetPositionAtDistance( float distance, MotionDirection direction )
+		{
+			float t = length > 0 ? distance / length : 0;
+			t = direction == MotionDirection.Backward ? 1.0f - t : t;
+			Segment segment = GetSegmentAt( t );
+			if ( segment == null )
+				return Vector3.zero;
+			float offset = segment.length > 0 ? ( Mathf.Clamp01( t ) * length - segment.offset ) / segment.length : 0;
+			return segment.GetPosition( offset );
+		}
+
+		/// <summary>
+		/// Position at the given time of a run along the whole path that lasts duration.
+		/// </summary>
+		public Vector3 GetPositionAtTime( float time, float duration, MotionDirection direction )
+		{
+			return GetPositionAtDistance( duration > 0 ? length * time / duration : length, direction );
+		}
+		
 		public void SetDirty()
 		{
 			_needsUpdate = true;

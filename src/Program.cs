@@ -231,7 +231,7 @@ public class Program : Block, IActionContainer, IParameterContainer, IExecutable
 		// Steps through actions in one frame until one reports completion, a breakpoint is hit,
 		// the game pauses, or the program finishes.
 		while (!next) {
-			next = _sequence.Step ();
+			next = _sequence.Step (false);
 
 			// stop (e.g. for pausing the editor if breakpoint is reached)
 			if (_sequence.breakpoint && !ProgramExecutor.executing) {

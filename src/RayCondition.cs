@@ -133,7 +133,7 @@ namespace GameFlow
 						return false;
 					}
 
-					RaycastHit hit3d;
+					UnityEngine.RaycastHit hit3d;
 					// Collider.Raycast tests only this collider, so other colliders along the ray
 					// cannot block it.
 					colliderHit = col3d.Raycast(u3drayDir, out hit3d, ray.length);

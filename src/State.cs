@@ -168,7 +168,7 @@ namespace GameFlow
       while (!exit)
       {
         // Step sequence.
-        exit = _sequence.Step();
+        exit = _sequence.Step(false);
         
         // Breakpoint (need to act also on singlestep).
         if (_sequence.breakpoint && !ProgramExecutor.executing)

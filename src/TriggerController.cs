@@ -30,7 +30,7 @@ namespace GameFlow
         public static EventController AddController(GameObject gameObject)
         {
             // A trigger controller is useful only where a collider can report trigger contacts.
-            Collider col = gameObject.GetCollider();
+            Collider col = gameObject.GetCollider(true);
             bool colExists = (col != null);
             return (colExists ? EventController.AddController(gameObject, typeof(TriggerController)) : null);
         }

@@ -30,7 +30,7 @@ namespace GameFlow
         public static EventController AddController(GameObject gameObject)
         {
             // The 2D variant needs a Collider2D; a 3D collider alone does not qualify.
-            Collider2D col = gameObject.GetCollider2D();
+            Collider2D col = gameObject.GetCollider2D(true);
             bool colExists = (col != null);
             return (colExists ? EventController.AddController(gameObject, typeof(TriggerController2D)) : null);
         }

@@ -1,0 +1,10 @@
+namespace GameFlow
+{
+	public enum ColorComponent
+	{
+		R,
+		G,
+		B,
+		A
+	}
+}

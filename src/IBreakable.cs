@@ -1,0 +1,7 @@
+namespace GameFlow
+{
+	public interface IBreakable
+	{
+		void Break();
+	}
+}

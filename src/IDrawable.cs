@@ -1,0 +1,7 @@
+namespace GameFlow
+{
+	public interface IDrawable
+	{
+		void DrawGizmos(bool selected);
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameFlow
+{
+	public interface IEventListener
+	{
+		bool IsListening();
+		void EventReceived(GFEvent e);
+	}
+}

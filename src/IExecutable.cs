@@ -1,0 +1,8 @@
+namespace GameFlow
+{
+	public interface IExecutable
+	{
+		bool executing { get; }
+		int executionCount { get; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameFlow
+{
+	public enum MotionDirection
+	{
+		Forward,
+		Backward
+	}
+}

@@ -1,0 +1,10 @@
+namespace GameFlow
+{
+	public enum QuaternionComponent
+	{
+		X,
+		Y,
+		Z,
+		W
+	}
+}

@@ -1,0 +1,14 @@
+namespace GameFlow
+{
+	public enum RectProperty
+	{
+		X,
+		Y,
+		Width,
+		Height,
+		Position,
+		Size,
+		MinPosition,
+		MaxPosition
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameFlow
+{
+	public enum Vector2Component
+	{
+		X,
+		Y
+	}
+}

@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	public enum Vector3Component
+	{
+		X,
+		Y,
+		Z
+	}
+}

@@ -1,0 +1,10 @@
+namespace GameFlow
+{
+	public enum Vector4Component
+	{
+		X,
+		Y,
+		Z,
+		W
+	}
+}
