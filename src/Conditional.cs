@@ -64,7 +64,7 @@ namespace GameFlow
 			// Gives null when there is no sequence or the block has finished.
 			var action = _sequence != null && !finished ? _sequence.currentAction : null;
 			
-			return action.GetCurrentAction(recursive);
+			return ActionUtils.GetCurrentAction(action, recursive);
 		}
 
 		public virtual IEnumerator<Block> GetEnumerator()

@@ -35,6 +35,23 @@ namespace GameFlow
 			return new Vector3(mask.x != 0 ? 0 : 1, mask.y != 0 ? 0 : 1, mask.z != 0 ? 0 : 1);
 		}
 
+		/// <summary>
+		/// Each component kept between min and max. As angles, a component is first read in the
+		/// range -180 to 180 (350 is -10), so limits like -45 to 45 work on Euler angles.
+		/// </summary>
+		public static Vector3 Clamped(this Vector3 v, Vector3 min, Vector3 max, bool angles = false)
+		{
+			if (angles)
+				v = new Vector3(SignedAngle(v.x), SignedAngle(v.y), SignedAngle(v.z));
+			return new Vector3(Mathf.Clamp(v.x, min.x, max.x), Mathf.Clamp(v.y, min.y, max.y), Mathf.Clamp(v.z, min.z, max.z));
+		}
+
+		private static float SignedAngle(float angle)
+		{
+			angle %= 360;
+			return angle > 180 ? angle - 360 : angle < -180 ? angle + 360 : angle;
+		}
+
 		public static Vector2 Multiply(this Vector2 a, Vector2 b)
 		{
 			return new Vector2(a.x * b.x, a.y * b.y);

@@ -24,7 +24,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get { return _data != null ? _data.buildIndex : -1; } }
         public string path { get { return _data != null && _data.buildIndex >= 0 ? "Assets/" + _data.name + ".unity" : ""; } }
         public bool isLoaded { get { return _data != null && _data.isLoaded; } }
-        public int rootCount { get { return _data != null ? _data.roots.Count : 0; } }
         public bool IsValid() { return _data != null; }
         public GameObject[] GetRootGameObjects() { return _data != null ? _data.roots.ToArray() : new GameObject[0]; }
 

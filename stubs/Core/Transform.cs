@@ -103,6 +103,8 @@ namespace UnityEngine
             return t;
         }
 
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 w = _localPosition + _localRotation * Vector3.Scale(_localScale, p);

@@ -1,0 +1,270 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace GameFlow.Tests
+{
+	/// <summary>Issue 3: the stand-in engine as the actions and programs of src/ rest on it.</summary>
+	public class EngineTests : TestHost
+	{
+		static void Near(Vector3 expected, Vector3 actual)
+		{
+			Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + ", got " + actual);
+		}
+
+		/// <summary>The printed lines, blank ones left out, joined by spaces.</summary>
+		static string Lines(string text)
+		{
+			return string.Join(" ", text.Split(new[] { '\n', '\r' }, System.StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		[Fact]
+		public void SetPositionUnderAParentSetsTheWorldPosition()
+		{
+			var parent = new GameObject("Parent").transform;
+			parent.position = new Vector3(10, 0, 0);
+			parent.rotation = Quaternion.Euler(0, 90, 0);
+			parent.localScale = new Vector3(2, 2, 2);
+			OnStart program = NewOnStart("Child");
+			program.transform.SetParent(parent, false);
+			Set(program.AddAction<SetPosition>(), "_position", new Vector3(1, 2, 3));
+
+			Start();
+
+			Near(new Vector3(1, 2, 3), program.transform.position);
+			// In the parent's frame: (1,2,3) - (10,0,0) turned back 90 degrees about Y, halved.
+			Near(new Vector3(-1.5f, 1, -4.5f), program.transform.localPosition);
+		}
+
+		[Fact]
+		public void SetParentKeepsTheWorldPositionAndANullParentDetaches()
+		{
+			var parent = new GameObject("Parent");
+			parent.transform.position = new Vector3(5, 0, 0);
+			var child = new GameObject("Child");
+			child.transform.position = new Vector3(1, 1, 1);
+			OnStart program = NewOnStart("Runner");
+			Set(Set(program.AddAction<SetParent>(), "_target", child), "_parent", parent);
+
+			Start();
+
+			Assert.Same(parent.transform, child.transform.parent);
+			Assert.Equal(1, parent.transform.childCount);
+			Near(new Vector3(1, 1, 1), child.transform.position);
+			Near(new Vector3(-4, 1, 1), child.transform.localPosition);
+
+			SetParent.Execute(child, null);
+			Assert.Null(child.transform.parent);
+			Assert.Equal(0, parent.transform.childCount);
+			Near(new Vector3(1, 1, 1), child.transform.localPosition);
+		}
+
+		[Fact]
+		public void CloneCopiesAnObjectWhoseProgramRunsOnTheCopy()
+		{
+			// The original is an inactive template whose OnStart moves its own child.
+			OnStart template = NewOnStart("Template");
+			var part = new GameObject("Part").transform;
+			part.SetParent(template.transform, false);
+			SetPosition move = template.AddAction<SetPosition>();
+			Set(Set(Set(move, "_target", part), "_position", new Vector3(0, 1, 0)), "_relative", true);
+			template.gameObject.SetActive(false);
+			GameϜlow runner = NewGameFlow("Runner");
+			Variable output = runner.AddBlock<Variable>();
+			Set(Set(runner.AddBlock<OnStart>().AddAction<Clone>(), "_original", template.gameObject), "_output", output);
+
+			Start(5);
+
+			var copy = output.objectValue as GameObject;
+			Assert.NotNull(copy);
+			Assert.NotSame(template.gameObject, copy);
+			Assert.True(copy.activeSelf);
+			Assert.Equal("Template", copy.name);
+			Transform copiedPart = copy.transform.GetChild(0);
+			Assert.Same(copiedPart, Get(copy.GetComponent<SetPosition>(), "_target"));
+			Near(new Vector3(0, 1, 0), copiedPart.position);
+			Near(Vector3.zero, part.position);
+		}
+
+		[Fact]
+		public void DestroyTakesEffectAtTheEndOfTheFrameAndTheObjectThenEqualsNull()
+		{
+			GameϜlow target = NewGameFlow("Target");
+			Variable word = target.AddBlock<Variable>();
+			word.id = "word";
+			word.stringValue = "alive";
+			GameϜlow part = NewGameFlow("Part");
+			part.transform.SetParent(target.transform, false);
+			Set(part.AddBlock<OnDestroy>().AddAction<LogMessage>(), "_message", "part destroyed");
+			GameϜlow holder = NewGameFlow("Holder");
+			Variable reference = holder.AddBlock<Variable>();
+			reference.objectValue = target.gameObject;
+			OnStart program = holder.AddBlock<OnStart>();
+			Set(program.AddAction<Destroy>(), "_target", target.gameObject);
+			// Later in the same frame the object is still found by name.
+			Set(program.AddAction<LogMessage>(), "_message", "still ${Target<word>}");
+
+			Start(1);
+
+			Assert.Equal("still alive part destroyed", Lines(console));
+			Assert.True(target.gameObject == null);
+			Assert.True(part.gameObject == null);
+			Assert.True(reference.objectValue == null);
+			Assert.Null(GameObject.Find("Target"));
+		}
+
+		[Theory]
+		[InlineData(false, false)]
+		[InlineData(false, true)]
+		[InlineData(true, false)]
+		public void LoadSceneReplacesTheObjectsButKeepsDontDestroyOnLoadOnesAndFiresOnSceneLoad(bool additive, bool asynchronous)
+		{
+			Engine.RegisterScene("First", null);
+			Engine.RegisterScene("Second", () => new GameObject("Second's object"));
+			var plain = new GameObject("Plain");
+			GameϜlow keeper = NewGameFlow("Keeper");
+			Set(keeper.AddBlock<OnSceneLoad>().AddAction<LogMessage>(), "_message", "scene loaded");
+			OnStart program = keeper.AddBlock<OnStart>();
+			program.AddAction<DontDestroyOnLoad>();
+			LoadScene load = program.AddAction<LoadScene>();
+			Set(Set(Set(Set(load, "_specifier", LoadScene.Specifier.Name), "_sceneName", "Second"), "_additive", additive), "_asynchronous", asynchronous);
+
+			Start(3);
+
+			Assert.NotNull(GameObject.Find("Second's object"));
+			Assert.Equal(additive, plain != null);
+			Assert.True(keeper != null);
+			Assert.Equal(additive ? 2 : 1, SceneManager.sceneCount);
+			Assert.Equal(1, Count(console, "scene loaded"));
+		}
+
+		[Fact]
+		public void WaitHoldsTheProgramForItsDuration()
+		{
+			OnStart program = NewOnStart();
+			Set(program.AddAction<Wait>(), "_duration", 0.5f);
+			program.AddAction<HelloWorld>();
+
+			Start(25);
+			Assert.Equal(0, Count(console, "Hello, World!"));
+			Engine.RunFrames(10);
+			Assert.Equal(1, Count(console, "Hello, World!"));
+		}
+
+		[Fact]
+		public void WaitCountsScaledTimeUnlessTheProgramIgnoresPause()
+		{
+			OnStart scaled = NewOnStart("Scaled");
+			Set(scaled.AddAction<SetTimeScale>(), "_scale", 0.5f);
+			Set(scaled.AddAction<Wait>(), "_duration", 0.5f);
+			Set(scaled.AddAction<LogMessage>(), "_message", "scaled");
+			OnStart unscaled = NewOnStart("Unscaled");
+			unscaled.ignorePause = true;
+			Set(unscaled.AddAction<Wait>(), "_duration", 0.5f);
+			Set(unscaled.AddAction<LogMessage>(), "_message", "unscaled");
+
+			Start(45);
+			Assert.Equal("unscaled", Lines(console));
+			Engine.RunFrames(20);
+			Assert.Equal("unscaled scaled", Lines(console));
+		}
+
+		[Fact]
+		public void ActivatingAndDeactivatingRunTheOnActivateAndOnDeactivatePrograms()
+		{
+			var target = new GameObject("Target");
+			var child = new GameObject("Child");
+			child.transform.SetParent(target.transform, false);
+			GameϜlow watcher = NewGameFlow("Watcher");
+			Set(Set(watcher.AddBlock<OnActivate>(), "_listeningTarget", target).AddAction<LogMessage>(), "_message", "on");
+			Set(Set(watcher.AddBlock<OnDeactivate>(), "_listeningTarget", target).AddAction<LogMessage>(), "_message", "off");
+			OnStart program = watcher.AddBlock<OnStart>();
+			Set(program.AddAction<DeactivateGameObject>(), "_target", target);
+			Set(program.AddAction<LogMessage>(), "_message", "between");
+			Set(program.AddAction<ActivateGameObject>(), "_target", target);
+
+			Start(3);
+
+			Assert.Equal("off between on", Lines(console));
+			Assert.True(child.activeInHierarchy);
+		}
+
+		[Fact]
+		public void RotateAndLookAtTurnToTheirEulerAngles()
+		{
+			OnStart program = NewOnStart();
+			Set(Set(program.AddAction<Rotate>(), "_toRotation", new Vector3(0, 90, 0)), "_duration", 0.5f);
+			LookAt look = program.AddAction<LookAt>();
+			Set(Set(Set(look, "_lookTargetType", LookAt.TargetType.Direction), "_lookTargetDirection", new Vector3(0, 1, 1)), "_duration", 0f);
+
+			Start(15);
+			// Halfway through the Rotate.
+			Assert.InRange(program.transform.eulerAngles.y, 40f, 50f);
+			Engine.RunFrames(20);
+			Near(new Vector3(315, 0, 0), program.transform.eulerAngles);
+		}
+
+		[Fact]
+		public void SaveDataWritesThePlayerPrefsToTheirFile()
+		{
+			string previous = Engine.playerPrefsPath, file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "T2.prefs.json");
+			Engine.playerPrefsPath = file;
+			try
+			{
+				PlayerPrefs.SetInt("score", 12);
+				PlayerPrefs.SetString("name", "Ann");
+				NewOnStart().AddAction<SaveData>();
+
+				Start();
+				Engine.playerPrefsPath = file;
+
+				Assert.Equal(12, PlayerPrefs.GetInt("score"));
+				Assert.Equal("Ann", PlayerPrefs.GetString("name"));
+			}
+			finally
+			{
+				File.Delete(file);
+				Engine.playerPrefsPath = previous;
+			}
+		}
+
+		[Fact]
+		public void BuiltinVariablesLoadFromTheirResource()
+		{
+			Set(NewOnStart().AddAction<LogMessage>(), "_message", "frame ${Built-in<Frame>}");
+
+			Start(3);
+
+			Assert.Matches("^frame [0-9]+", console);
+		}
+
+		[Theory]
+		[InlineData(SendMessage.Broadcasting.None, "Middle:x")]
+		[InlineData(SendMessage.Broadcasting.Children, "Middle:x Leaf:x")]
+		[InlineData(SendMessage.Broadcasting.Ancestors, "Middle:x Root:x")]
+		public void SendMessageReachesTheObjectItsChildrenOrItsAncestors(SendMessage.Broadcasting broadcasting, string expected)
+		{
+			Transform root = new GameObject("Root").AddComponent<Receiver>().transform;
+			Transform middle = new GameObject("Middle").AddComponent<Receiver>().transform;
+			Transform leaf = new GameObject("Leaf").AddComponent<Receiver>().transform;
+			middle.SetParent(root, false);
+			leaf.SetParent(middle, false);
+			GameϜlow sender = NewGameFlow("Sender");
+			Variable value = sender.AddBlock<Variable>();
+			value.stringValue = "x";
+			SendMessage send = sender.AddBlock<OnStart>().AddAction<SendMessage>();
+			Set(Set(Set(Set(send, "_target", middle.gameObject), "_method", "Hit"), "_valueVar", value), "_broadcasting", broadcasting);
+
+			Start(1);
+
+			Assert.Equal(expected, Lines(console));
+		}
+	}
+
+	/// <summary>Answers SendMessage's "Hit" by printing its object's name and the value.</summary>
+	public class Receiver : MonoBehaviour
+	{
+		void Hit(string value) { Debug.Log(name + ":" + value); }
+	}
+}
