@@ -61,30 +61,30 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
-		public void CloneCopiesAnObjectWhoseProgramRunsOnTheCopy()
+		public void CloneCopiesAnObjectWhoseProgramRunsAgainOnTheCopy()
 		{
-			// The original is an inactive template whose OnStart moves its own child.
-			OnStart template = NewOnStart("Template");
+			// The original's OnStart moves its own child up by one.
+			OnStart original = NewOnStart("Original");
 			var part = new GameObject("Part").transform;
-			part.SetParent(template.transform, false);
-			SetPosition move = template.AddAction<SetPosition>();
+			part.SetParent(original.transform, false);
+			SetPosition move = original.AddAction<SetPosition>();
 			Set(Set(Set(move, "_target", part), "_position", new Vector3(0, 1, 0)), "_relative", true);
-			template.gameObject.SetActive(false);
 			GameϜlow runner = NewGameFlow("Runner");
 			Variable output = runner.AddBlock<Variable>();
-			Set(Set(runner.AddBlock<OnStart>().AddAction<Clone>(), "_original", template.gameObject), "_output", output);
+			OnStart program = runner.AddBlock<OnStart>();
+			Set(program.AddAction<Wait>(), "_duration", 0.1f);
+			Set(Set(program.AddAction<Clone>(), "_original", original.gameObject), "_output", output);
 
-			Start(5);
+			Start(12);
 
 			var copy = output.objectValue as GameObject;
 			Assert.NotNull(copy);
-			Assert.NotSame(template.gameObject, copy);
-			Assert.True(copy.activeSelf);
-			Assert.Equal("Template", copy.name);
+			Assert.NotSame(original.gameObject, copy);
+			Assert.Equal("Original", copy.name);
 			Transform copiedPart = copy.transform.GetChild(0);
 			Assert.Same(copiedPart, Get(copy.GetComponent<SetPosition>(), "_target"));
-			Near(new Vector3(0, 1, 0), copiedPart.position);
-			Near(Vector3.zero, part.position);
+			Near(new Vector3(0, 1, 0), part.position);
+			Near(new Vector3(0, 2, 0), copiedPart.position);
 		}
 
 		[Fact]
@@ -121,7 +121,7 @@ namespace GameFlow.Tests
 		public void LoadSceneReplacesTheObjectsButKeepsDontDestroyOnLoadOnesAndFiresOnSceneLoad(bool additive, bool asynchronous)
 		{
 			Engine.RegisterScene("First", null);
-			Engine.RegisterScene("Second", () => new GameObject("Second's object"));
+			Engine.RegisterScene("Second", () => Set(NewOnStart("Second's object").AddAction<LogMessage>(), "_message", "second started"));
 			var plain = new GameObject("Plain");
 			GameϜlow keeper = NewGameFlow("Keeper");
 			Set(keeper.AddBlock<OnSceneLoad>().AddAction<LogMessage>(), "_message", "scene loaded");
@@ -136,7 +136,7 @@ namespace GameFlow.Tests
 			Assert.Equal(additive, plain != null);
 			Assert.True(keeper != null);
 			Assert.Equal(additive ? 2 : 1, SceneManager.sceneCount);
-			Assert.Equal(1, Count(console, "scene loaded"));
+			Assert.Equal("scene loaded second started", Lines(console));
 		}
 
 		[Fact]
@@ -176,9 +176,10 @@ namespace GameFlow.Tests
 			var target = new GameObject("Target");
 			var child = new GameObject("Child");
 			child.transform.SetParent(target.transform, false);
+			// The programs listen to the child, which follows its parent.
 			GameϜlow watcher = NewGameFlow("Watcher");
-			Set(Set(watcher.AddBlock<OnActivate>(), "_listeningTarget", target).AddAction<LogMessage>(), "_message", "on");
-			Set(Set(watcher.AddBlock<OnDeactivate>(), "_listeningTarget", target).AddAction<LogMessage>(), "_message", "off");
+			Set(Set(watcher.AddBlock<OnActivate>(), "_listeningTarget", child).AddAction<LogMessage>(), "_message", "on");
+			Set(Set(watcher.AddBlock<OnDeactivate>(), "_listeningTarget", child).AddAction<LogMessage>(), "_message", "off");
 			OnStart program = watcher.AddBlock<OnStart>();
 			Set(program.AddAction<DeactivateGameObject>(), "_target", target);
 			Set(program.AddAction<LogMessage>(), "_message", "between");
@@ -187,7 +188,6 @@ namespace GameFlow.Tests
 			Start(3);
 
 			Assert.Equal("off between on", Lines(console));
-			Assert.True(child.activeInHierarchy);
 		}
 
 		[Fact]

@@ -5,8 +5,8 @@ using Xunit;
 namespace GameFlow.Tests
 {
 	/// <summary>
-	/// Event programs as the editor saves them: the program, the parameters it fills, and a
-	/// HelloWorld action that shows each run in the console.
+	/// Event programs as the editor saves them: the program, the parameters it fills (by name), and
+	/// a HelloWorld action.
 	/// </summary>
 	public abstract class EventTestHost : TestHost
 	{
@@ -25,8 +25,6 @@ namespace GameFlow.Tests
 			program.AddAction<HelloWorld>();
 			return program;
 		}
-
-		protected int runs { get { return Count(console, "Hello, World!"); } }
 	}
 
 	public class InputPhysicsTests : EventTestHost
@@ -46,11 +44,8 @@ namespace GameFlow.Tests
 				Set(condition, "_keyCode", KeyCode.Space);
 				Set(condition, "_comparison", comparison);
 			}
+			// No program of src/ listens to the Key block's events; this listener stands in for one.
 			var events = new Recorder();
-			KeyDownEvent.AddListener(events);
-			KeyUpEvent.AddListener(events);
-			Start(2);
-
 			string Frame(bool pressed)
 			{
 				Input.SetKey(KeyCode.Space, pressed);
@@ -58,12 +53,21 @@ namespace GameFlow.Tests
 				return (states[0].boolValue ? "IsDown " : "") + (states[1].boolValue ? "IsJustDown " : "")
 					+ (states[2].boolValue ? "IsUp " : "") + (states[3].boolValue ? "IsJustUp " : "") + events.Take();
 			}
-			Assert.Equal("IsJustDown KeyDownEvent(Space)", Frame(true));
-			Assert.Equal("IsDown ", Frame(true));
-			Assert.Equal("IsJustUp KeyUpEvent(Space)", Frame(false));
-			Assert.Equal("IsUp ", Frame(false));
-			KeyDownEvent.RemoveListener(events);
-			KeyUpEvent.RemoveListener(events);
+			KeyDownEvent.AddListener(events);
+			KeyUpEvent.AddListener(events);
+			try
+			{
+				Start(2);
+				Assert.Equal("IsJustDown KeyDownEvent(Space)", Frame(true));
+				Assert.Equal("IsDown ", Frame(true));
+				Assert.Equal("IsJustUp KeyUpEvent(Space)", Frame(false));
+				Assert.Equal("IsUp ", Frame(false));
+			}
+			finally
+			{
+				KeyDownEvent.RemoveListener(events);
+				KeyUpEvent.RemoveListener(events);
+			}
 		}
 
 		class Recorder : IEventListener
@@ -111,6 +115,8 @@ namespace GameFlow.Tests
 
 			Assert.True(rigidbody.position.x > 6f);
 			Assert.Equal(new[] { enters, exits, triggers }, new[] { enter.executionCount, exit.executionCount, triggerEnter.executionCount });
+			if (enters > 0)
+				Assert.Equal(20f, enter.GetParameter("Relative Velocity").vector3Value.magnitude, 3);
 			if (enters + triggers > 0)
 				Assert.Same(body, (enters > 0 ? (EventProgram)enter : triggerEnter).GetParameter("Other").objectValue);
 		}
@@ -169,14 +175,22 @@ namespace GameFlow.Tests
 			Assert.Equal("Box at 5", ((GameObject)hit.objectValue).name);
 		}
 
-		[Fact]
-		public void AClickOnAColliderRunsOnMouseDownThenOnMouseUpAndAClickBesideItNothing()
+		/// <summary>A box at x = 3 under a camera at z = -10: a click where it shows, and one beside it.</summary>
+		[Theory]
+		[InlineData(false, false)]
+		[InlineData(true, false)]
+		[InlineData(true, true)]
+		public void AClickOnAColliderRunsOnMouseDownThenOnMouseUpAndAClickBesideItNothing(bool orthographic, bool collider2D)
 		{
 			var camera = new GameObject("Camera") { tag = "MainCamera" };
-			camera.AddComponent<Camera>();
+			camera.AddComponent<Camera>().orthographic = orthographic;
 			camera.transform.position = new Vector3(0f, 0f, -10f);
 			var box = new GameObject("Box");
-			box.AddComponent<BoxCollider>();
+			box.transform.position = new Vector3(3f, 0f, 0f);
+			if (collider2D)
+				box.AddComponent<BoxCollider2D>();
+			else
+				box.AddComponent<BoxCollider>();
 			OnMouseDown down = NewEventProgram<OnMouseDown>(box, "Source", "Mouse Position");
 			OnMouseUp up = NewEventProgram<OnMouseUp>(box, "Source", "Mouse Position");
 			Start(1);
@@ -189,9 +203,11 @@ namespace GameFlow.Tests
 				Input.SetMouseButton(0, false);
 				Engine.Frame();
 			}
-			Click(10f, 10f);
-			Assert.Equal(0, down.executionCount + up.executionCount);
+			// Half the height of the view at the box's distance: the orthographic size, or 10 * tan(60 / 2).
+			float halfHeight = orthographic ? 5f : 5.7735f;
 			Click(Screen.width / 2f, Screen.height / 2f);
+			Assert.Equal(0, down.executionCount + up.executionCount);
+			Click(Screen.width / 2f + 3f / halfHeight * Screen.height / 2f, Screen.height / 2f);
 			Assert.Equal(1, down.executionCount);
 			Assert.Equal(1, up.executionCount);
 			Assert.Same(box, down.GetParameter("Source").objectValue);

@@ -95,8 +95,7 @@ namespace GameFlow.Tests
 			if (targetField != null)
 			{
 				Type targetType = concrete ?? targetField.FieldType;
-				object target = typeof(Component).IsAssignableFrom(targetType) ? gameObject.AddComponent(targetType)
-					: targetType == typeof(Texture2D) ? new Texture2D(4, 4) : Activator.CreateInstance(targetType);
+				object target = targetType == typeof(Texture2D) ? new Texture2D(4, 4) : (object)gameObject.AddComponent(targetType);
 				targetField.SetValue(setter, target);
 				sourceField.SetValue(getter, target);
 			}
@@ -106,9 +105,9 @@ namespace GameFlow.Tests
 				FieldInfo propertyField = Field(action.GetType(), choice[0]);
 				propertyField.SetValue(action, Enum.Parse(propertyField.FieldType, choice[1]));
 			}
-			Set(setter, "_valueVar", NewVariable(gameObject, value));
-			Variable output = NewVariable(gameObject, null);
-			output.type = value.GetType();
+			Variable input = NewVariable(gameObject, value.GetType()), output = NewVariable(gameObject, value.GetType());
+			input.Assign(value);
+			Set(setter, "_valueVar", input);
 			Set(getter, "_output", output);
 
 			Start();
@@ -129,14 +128,10 @@ namespace GameFlow.Tests
 			return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		}
 
-		static Variable NewVariable(GameObject gameObject, object value)
+		static Variable NewVariable(GameObject gameObject, Type type)
 		{
 			Variable variable = gameObject.GetComponent<GameϜlow>().AddBlock<Variable>();
-			if (value != null)
-			{
-				variable.type = value.GetType();
-				variable.Assign(value);
-			}
+			variable.type = type;
 			return variable;
 		}
 	}

@@ -143,12 +143,21 @@ namespace UnityEngine
         // Sends OnApplicationPause to every active object.
         public static void ApplicationPause(bool pause) { SendToAll("OnApplicationPause", pause); }
 
-        // Ends everything of the stand-in, for tests.
+        // Ends everything of the stand-in, for tests, but the assets loaded from Resources: as in Unity
+        // they live for the whole run (GameFlow's statics keep them, e.g. the Built-in prefab).
         public static void Reset()
         {
+            var assets = new HashSet<Object>();
+            foreach (Object asset in Resources.cache.Values)
+                foreach (GameObject go in asset is GameObject root ? GameObject.Descendants(root) : new GameObject[0])
+                {
+                    assets.Add(go);
+                    assets.UnionWith(go.components);
+                }
+            assets.UnionWith(Resources.cache.Values);
             foreach (GameObject go in SceneManager.AllRoots()) DestroyNow(go);
-            foreach (Object o in objects.ToArray()) DestroyNow(o);
-            objects.Clear();
+            foreach (Object o in objects.ToArray()) if (!assets.Contains(o)) DestroyNow(o);
+            objects.RemoveAll(o => !assets.Contains(o));
             coroutines.Clear();
             destroyQueue.Clear();
             _starters.Clear();
@@ -156,7 +165,6 @@ namespace UnityEngine
             _lateUpdaters.Clear();
             _fixedUpdaters.Clear();
             _later.Clear();
-            Resources.cache.Clear();
             SceneManager.Reset();
             Time.Reset();
             Input.ResetState();

@@ -84,9 +84,13 @@ namespace UnityEngine.EventSystems
             Execute<IPointerClickHandler>(target, h => h.OnPointerClick(e));
         }
 
+        /// <summary>The user selects the object; when it is the selected one already, it gets OnSelect
+        /// again (the way a press on a selected InputField focuses it again).</summary>
         public static void Select(GameObject target)
         {
-            current.SetSelectedGameObject(target);
+            if (target == null || target != current.currentSelectedGameObject) { current.SetSelectedGameObject(target); return; }
+            BaseEventData e = new BaseEventData(current);
+            Execute<ISelectHandler>(target, h => h.OnSelect(e));
         }
 
         public static void Submit(GameObject target)
