@@ -60,7 +60,7 @@ namespace GameFlow
                     }
 
                     selected = HierarchyUtils.SelectionContains(t.gameObject) ||
-                               HierarchyUtils.SelectionContains(t.gameObject);
+                               HierarchyUtils.SelectionContainsParentOf(t.gameObject);
                     // Bounds computed over the transform through the shared helper.
                     bounds = TransformUtils.CalculateBounds(t);
                     break;
@@ -74,7 +74,7 @@ namespace GameFlow
                     }
 
                     selected = HierarchyUtils.SelectionContains(m.gameObject) ||
-                               HierarchyUtils.SelectionContains(m.gameObject);
+                               HierarchyUtils.SelectionContainsParentOf(m.gameObject);
                     // Renderer bounds are re-centred on the object's position while their size is
                     // kept.
                     bounds = m.bounds;
@@ -90,7 +90,7 @@ namespace GameFlow
                     }
 
                     selected = HierarchyUtils.SelectionContains(c.gameObject) ||
-                               HierarchyUtils.SelectionContains(c.gameObject);
+                               HierarchyUtils.SelectionContainsParentOf(c.gameObject);
                     bounds = c.bounds;
                     break;
 
@@ -103,7 +103,7 @@ namespace GameFlow
                     }
 
                     selected = HierarchyUtils.SelectionContains(d.gameObject) ||
-                               HierarchyUtils.SelectionContains(d.gameObject);
+                               HierarchyUtils.SelectionContainsParentOf(d.gameObject);
                     bounds = d.bounds;
                     break;
 

@@ -34,9 +34,8 @@ namespace GameFlow
 		internal override void _OnPrepare()
 		{
 			_sequence.Prepare();
-			// Calls base.OnPrepare, not base._OnPrepare, so the action hook still runs after the
-			// sequence is prepared.
-			base.OnPrepare();
+			// The subclass hook runs after the sequence is prepared.
+			OnPrepare();
 		}
 
 		internal override void _OnSetup()

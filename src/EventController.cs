@@ -50,11 +50,8 @@ namespace GameFlow
 			var controllers = new List<EventController>();
 			if (gameObject != null)
 			{
-				// Searches from the parent, so siblings are included, and inactive children are
-				// included as well. For an object with no parent the search starts at the object
-				// itself.
-				var root = gameObject.GetParent();
-				var components = (root == null ? gameObject : root).GetComponentsInChildren<Transform>(true);
+				// Inactive children are included as well.
+				var components = gameObject.GetComponentsInChildren<Transform>(true);
 				foreach (var component in components)
 				{	
 					var controller = GetControllerInGameObject(controllerType, component.gameObject, CreateEventController);

@@ -87,7 +87,7 @@ namespace GameFlow
 				break;
 			case EventListeningRange.SceneHierarchy:
 				controllers = EventController.GetControllersInScene(controllerType, CreateController);
-				controllers = new EventController[0];
+				controllers = SubscribeTo(controllers, eventType);
 				break;
 			case EventListeningRange.List:
 				controllers = EventController.GetControllersInList(controllerType, listeningList, CreateController);

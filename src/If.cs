@@ -80,9 +80,7 @@ namespace GameFlow
             {
                 stepFinished = _activeSequence.Step(false);
 
-                // Checks the breakpoint of the then-sequence even while the else-branch is the one
-                // running.
-                if(_sequence.breakpoint && !ProgramExecutor.executing)
+                if(_activeSequence.breakpoint && !ProgramExecutor.executing)
                 {
                     EditorUtils.SelectGameObject(gameObject, false);
                     EditorUtils.PauseEditor();
@@ -127,10 +125,9 @@ namespace GameFlow
         {
             switch(sectionIndex)
             {
-                // Section numbers start at 1 here: 1 is the then-list and 2 is the else-list; any
-                // other value gives null.
-                case 1: return base.GetActions(0);
-                case 2: return _elseActions;
+                // Section 0 is the then-list and 1 is the else-list; any other value gives null.
+                case 0: return base.GetActions(0);
+                case 1: return _elseActions;
                 default: return null;
             }
         }
@@ -142,8 +139,8 @@ namespace GameFlow
 
         public override IEnumerator<Block> GetEnumerator()
         {
-            List<Block> blocks = new List<Block>(GetActions(1).ToArray());
-            blocks.AddRange(GetActions(2).ToArray());
+            List<Block> blocks = new List<Block>(GetActions(0).ToArray());
+            blocks.AddRange(GetActions(1).ToArray());
             blocks.AddRange(GetConditions().ToArray());
             return blocks.GetEnumerator();
         }

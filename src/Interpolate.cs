@@ -86,9 +86,7 @@ namespace GameFlow
             _interpolateScale = ((interpolation & Interpolation.Scale) != 0);
             _startPosition = _t1.position;
             _startRotation = _t1.rotation;
-            // Starts from the lossy (world) scale but writes localScale below, so both match only
-            // when there is no scaled parent.
-            _startScale = _t1.lossyScale;
+            _startScale = _t1.localScale;
         }
 
         protected override void OnExecute()

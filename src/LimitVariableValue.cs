@@ -75,12 +75,10 @@ namespace GameFlow
 
 			case DataType.Rect:
 				var maxR = RectExt.zero;
-				// For rects both bounds come from the max rect, so every field is set to the max
-				// rect's value.
-				maxR.x = Mathf.Clamp (target.rectValue.x, action.maxRectValue.x, action.maxRectValue.x);
-				maxR.y = Mathf.Clamp (target.rectValue.y, action.maxRectValue.y, action.maxRectValue.y);
-				maxR.width = Mathf.Clamp (target.rectValue.width, action.maxRectValue.width, action.maxRectValue.width);
-				maxR.height = Mathf.Clamp (target.rectValue.height, action.maxRectValue.height, action.maxRectValue.height);
+				maxR.x = Mathf.Clamp (target.rectValue.x, action.rectValue.x, action.maxRectValue.x);
+				maxR.y = Mathf.Clamp (target.rectValue.y, action.rectValue.y, action.maxRectValue.y);
+				maxR.width = Mathf.Clamp (target.rectValue.width, action.rectValue.width, action.maxRectValue.width);
+				maxR.height = Mathf.Clamp (target.rectValue.height, action.rectValue.height, action.maxRectValue.height);
 				target.rectValue = maxR;
 				break;
 			}

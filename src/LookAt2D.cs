@@ -197,11 +197,9 @@ namespace GameFlow
                     break;
             }
 
-            // Compares against the object's current position, but the angle below is measured from
-            // the start position.
             if (origin != _lookPosition)
             {
-                float angle = GetAngle(_startPosition, _lookPosition);
+                float angle = GetAngle(origin, _lookPosition);
                 var delta = MathUtils.EaseDelta(elapsedUnit, easingType, curve);
                 // Interpolates from absolute angle 0, not from the setup rotation, so the object
                 // always eases in from zero rotation around Z.

@@ -176,9 +176,8 @@ public class Program : Block, IActionContainer, IParameterContainer, IExecutable
 		enabled = true;
 		enabledInEditor = true;
 
-		// OnSetup runs here and again inside Step's restart branch, so it runs twice per Execute.
+		// OnSetup runs once, inside Step's restart branch.
 		if (rootEnabled) {
-			OnSetup ();
 			Step (ignorePause);
 		}
 	}

@@ -65,8 +65,7 @@ namespace GameFlow.Tests
 			GameϜlow spawner = NewGameFlow("Spawner");
 			Variable made = NewVariable(spawner, "Made");
 			OnStart program = spawner.AddBlock<OnStart>();
-			Action copy = (Action)typeof(Program).GetMethod("AddAction", new[] { typeof(string), typeof(int) })
-				.MakeGenericMethod(kind).Invoke(program, new object[] { "", 0 });
+			Action copy = kind == typeof(Clone) ? program.AddAction<Clone>() : (Action)program.AddAction<Instantiate>();
 			Set(copy, "_original", enemy.gameObject);
 			Set(copy, "_output", made);
 
@@ -167,8 +166,6 @@ namespace GameFlow.Tests
 		[InlineData(EventListeningRange.List, false, false, true)]
 		public void EventProgramHearsOnlyItsListeningRange(EventListeningRange range, bool self, bool child, bool other)
 		{
-			// The scene's object list is kept from its first use; a new test has a new scene.
-			typeof(EventController).GetField("_gameObjects", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			GameϜlow gameFlow = NewGameFlow("Self");
 			GameObject childObject = new GameObject("Child");
 			childObject.transform.SetParent(gameFlow.transform, false);

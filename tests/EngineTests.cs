@@ -217,7 +217,8 @@ namespace GameFlow.Tests
 				NewOnStart().AddAction<SaveData>();
 
 				Start();
-				Engine.playerPrefsPath = file;
+				Engine.playerPrefsPath = file; // reads the file again
+
 
 				Assert.Equal(12, PlayerPrefs.GetInt("score"));
 				Assert.Equal("Ann", PlayerPrefs.GetString("name"));
@@ -260,11 +261,11 @@ namespace GameFlow.Tests
 
 			Assert.Equal(expected, Lines(console));
 		}
-	}
 
-	/// <summary>Answers SendMessage's "Hit" by printing its object's name and the value.</summary>
-	public class Receiver : MonoBehaviour
-	{
-		void Hit(string value) { Debug.Log(name + ":" + value); }
+		/// <summary>Answers SendMessage's "Hit" by printing its object's name and the value.</summary>
+		public class Receiver : MonoBehaviour
+		{
+			void Hit(string value) { Debug.Log(name + ":" + value); }
+		}
 	}
 }

@@ -69,7 +69,7 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
-		public void ShuffleKeepsTheItemsInAnotherOrderAndDescendingSortRestoresIt()
+		public void ShuffleKeepsTheItemsInAnotherOrder()
 		{
 			UnityEngine.Random.InitState(7);
 			GameϜlow gameFlow = NewGameFlow();
