@@ -67,8 +67,6 @@ namespace GameFlow
 				{	list.AddValue(g);
 				}
 				
-				// Matches only roots and their direct children; deeper descendants are not
-				// visited.
 				Traverse(list, name, g);
 			}
 		}
@@ -90,6 +88,7 @@ namespace GameFlow
 				if (child.name.Equals(name))
 				{	list.AddValue(child);
 				}
+				Traverse(list, name, child);
 			}
 		}
 		

@@ -22,7 +22,7 @@ namespace GameFlow {
         [SerializeField] private Transform _t2;
         [SerializeField] private Variable _t2Var;
         /// <summary>
-        /// Default axis; it is taken from the second Transform.
+        /// Default axis; it is taken from the first Transform.
         /// </summary>
         [SerializeField] private Direction _direction = Direction.Forward;
     
@@ -44,11 +44,11 @@ namespace GameFlow {
                 return;
 
             var direction = (Direction)_directionVar.GetValue(_direction);
-            // The direction vector comes from t2, and the angle is measured from t2 toward t1.
-            var directionVector = t2.GetDirection(direction);
-            // Vector3.Angle returns unsigned degrees from 0 to 180; for example t1 straight ahead
-            // of t2's forward gives 0 and straight behind gives 180.
-            var angle = Vector3.Angle(t1.position - t2.position, directionVector);
+            // The direction vector comes from t1, and the angle is measured from t1 toward t2.
+            var directionVector = t1.GetDirection(direction);
+            // Vector3.Angle returns unsigned degrees from 0 to 180; for example t2 straight ahead
+            // of t1's forward gives 0 and straight behind gives 180.
+            var angle = Vector3.Angle(t2.position - t1.position, directionVector);
 
             _output.SetValue(angle);
         }

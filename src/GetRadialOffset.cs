@@ -77,7 +77,7 @@ namespace GameFlow
       // leaves the offset at zero.
       switch (axis)
       {
-        case Axis.X: position = new Vector3(0.0f, offset2, -offset1); break;
+        case Axis.X: position = new Vector3(0.0f, -offset1, offset2); break;
         case Axis.Y: position = new Vector3(offset1, 0.0f, offset2); break;
         case Axis.Z: position = new Vector3(offset1, offset2, 0.0f); break;
       }

@@ -101,10 +101,9 @@ namespace GameFlow
 
         private void SetupEndValues()
         {
-            if (relative)
+            // Relative only applies in world space; in Self space the value is a local offset.
+            if (space == Space.World && relative)
             {
-                // A relative end point is always added to the world position, even when the space
-                // is Self.
                 _endPosition = _t1.position +
                     VariableExt.GetValue(_toPositionVar, _toPosition);
             }
@@ -130,11 +129,10 @@ namespace GameFlow
                             _t1.position = MathUtils.Ease(_startPosition, _endPosition, elapsedUnit, easingType, easingCurve);
                             break;
 
-                        // Resets to the stored value and then converts an eased offset from the
-                        // local frame. The stored value is the local position, written here as a
-                        // world position.
+                        // Resets to the stored local position and then converts an eased offset
+                        // from the local frame.
                         case Space.Self:
-                            _t1.position = _startPosition;
+                            _t1.localPosition = _startPosition;
                             _t1.position = _t1.TransformPoint(MathUtils.Ease(Vector3.zero, _endPosition, elapsedUnit, easingType, easingCurve));
                             break;
                     }

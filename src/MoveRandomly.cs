@@ -114,7 +114,7 @@ namespace GameFlow
                 case Space.Self:
                     // Same conversion as in Move. An offset is eased from zero and then
                     // transformed from the local frame.
-                    _t1.position = _startPosition;
+                    _t1.localPosition = _startPosition;
                     _t1.position = _t1.TransformPoint(MathUtils.Ease(Vector3.zero, _endPosition, elapsedUnit, easingType, easingCurve));
                     break;
             }

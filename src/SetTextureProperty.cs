@@ -63,11 +63,7 @@ namespace GameFlow
 		[SerializeField] RenderTextureProperty _renderProperty;
 		[SerializeField] bool _boolValue;
 		[SerializeField] int _intValue;
-		/// <summary>
-		/// Declared int, so MipMapBias defaults can only be whole numbers, for example 1 rather
-		/// than 0.5, unless a variable supplies the value.
-		/// </summary>
-		[SerializeField] int _floatValue;
+		[SerializeField] float _floatValue;
 		[SerializeField] FilterMode _filterModeValue;
 		[SerializeField] RenderTextureFormat _formatValue;
 		[SerializeField] TextureWrapMode _wrapModeValue;
