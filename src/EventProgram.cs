@@ -87,7 +87,7 @@ namespace GameFlow
 				break;
 			case EventListeningRange.SceneHierarchy:
 				controllers = EventController.GetControllersInScene(controllerType, CreateController);
-				controllers = SubscribeTo(controllers, eventType);
+				controllers = new EventController[0];
 				break;
 			case EventListeningRange.List:
 				controllers = EventController.GetControllersInList(controllerType, listeningList, CreateController);

@@ -15,21 +15,23 @@ namespace GameFlow
 		public static bool over { get; private set; }
 
 		/// <summary>
-		/// Starts the game (again, if it had started or was over) and notifies OnGameStart programs.
+		/// Starts the game (again, once it is over) and notifies OnGameStart programs; a game that
+		/// is running already is left as it is.
 		/// </summary>
 		public static void Start()
 		{
+			if (started && !over) return;
 			started = true;
 			over = false;
 			new GameStartEvent().DispatchToAll();
 		}
 
 		/// <summary>
-		/// Ends the game and notifies OnGameOver programs, once.
+		/// Ends a started game and notifies OnGameOver programs, once.
 		/// </summary>
 		public static void Finish()
 		{
-			if (over) return;
+			if (over || !started) return;
 			over = true;
 			new GameOverEvent().DispatchToAll();
 		}

@@ -162,8 +162,7 @@ namespace GameFlow
       // If State has finished do nothing.
       if (_finished || _sequence == null) return;
       
-      // Loop until the sequence reports an exit; when the sequence ends it is rewound, so a state
-      // loops its actions until broken or until an action stops the step.
+      // Loop until the sequence reports an exit; when the sequence ends the state is broken.
       bool exit = false;
       while (!exit)
       {
@@ -185,7 +184,7 @@ namespace GameFlow
         if (_finished) break;
         
         // Finished (current action is null).
-        if (exit && _sequence.finished) _sequence.FirstEnabledAction();
+        if (exit && _sequence.finished) Break();
       }
     }
 
@@ -202,7 +201,7 @@ namespace GameFlow
       StateMachine stateMachine = container as StateMachine;
       // Clearing the machine's current state makes the machine stop executing on its next
       // Update().
-      if (stateMachine != null) stateMachine.currentState = null;
+      if (stateMachine != null && stateMachine.currentState == this) stateMachine.currentState = null;
     }
 
     /// <summary>

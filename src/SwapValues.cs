@@ -84,8 +84,7 @@ namespace GameFlow
 				break;
 			case DataType.Layer:
 				int l = var1Indirection.layerValue;
-				// The incoming value is read with intValue rather than layerValue.
-				var1Indirection.layerValue = var2Indirection.intValue;
+				var1Indirection.layerValue = var2Indirection.layerValue;
 				var2Indirection.layerValue = l;
 				break;
 			case DataType.Float:
@@ -100,8 +99,7 @@ namespace GameFlow
 				break;
 			case DataType.Toggle:
 				bool t = var1Indirection.toggleValue;
-				// The incoming value is read with boolValue rather than toggleValue.
-				var1Indirection.toggleValue = var2Indirection.boolValue;
+				var1Indirection.toggleValue = var2Indirection.toggleValue;
 				var2Indirection.toggleValue = t;
 				break;
 			case DataType.Vector2:

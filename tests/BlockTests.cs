@@ -182,14 +182,19 @@ namespace GameFlow.Tests
 				new[] { Heard(gameFlow.gameObject), Heard(childObject), Heard(otherObject) });
 		}
 
-		/// <summary>Whether activating the object again ran the program.</summary>
+		/// <summary>
+		/// Whether activating the object again ran the program: once for each activated object in
+		/// range, the object and its children, never twice for one.
+		/// </summary>
 		private bool Heard(GameObject gameObject)
 		{
 			int before = Count(console, "Hello, World!");
 			gameObject.SetActive(false);
 			gameObject.SetActive(true);
 			Engine.RunFrames(2);
-			return Count(console, "Hello, World!") > before;
+			int runs = Count(console, "Hello, World!") - before;
+			Assert.True(runs <= 1 + gameObject.transform.childCount, "the program ran " + runs + " times for one activation");
+			return runs > 0;
 		}
 	}
 }

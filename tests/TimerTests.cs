@@ -24,12 +24,15 @@ namespace GameFlow.Tests
 		}
 
 		[Theory]
-		[InlineData(false, 1)]
-		[InlineData(true, 2)]
-		public void HalfSecondTimerFiresOnTimerExpireAfterHalfASecondAndAgainWhenAutoRestarting(bool autoRestart, int firesBy1400ms)
+		[InlineData(TimerType.Countdown, false, 1, 1)]
+		[InlineData(TimerType.Countdown, true, 1, 2)]
+		[InlineData(TimerType.Stopwatch, false, 0, 0)]
+		public void HalfSecondTimerFiresOnTimerExpireAfterHalfASecondAgainWhenAutoRestartingAndNeverAsAStopwatch(
+			TimerType type, bool autoRestart, int firesBy600ms, int firesBy1400ms)
 		{
 			GameϜlow gameFlow = NewGameFlow();
 			Timer timer = NewTimer(gameFlow, 0.5f, autoRestart);
+			timer.type = type;
 			OnTimerExpire onExpire = gameFlow.AddBlock<OnTimerExpire>();
 			// The editor gives the program its "Source" parameter.
 			Parameter source = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
@@ -42,11 +45,14 @@ namespace GameFlow.Tests
 			Engine.RunSeconds(0.4f);
 			Assert.Equal(0, Count(console, "Hello, World!"));
 			Engine.RunSeconds(0.2f);
-			Assert.Equal(1, Count(console, "Hello, World!"));
-			Assert.Same(timer, source.objectValue);
-			Assert.Equal(!autoRestart, timer.expired);   // an auto-restarting one counts again from the next frame
+			Assert.Equal(firesBy600ms, Count(console, "Hello, World!"));
+			if (firesBy600ms > 0)
+				Assert.Same(timer, source.objectValue);
+			Assert.Equal(type == TimerType.Countdown && !autoRestart, timer.expired);  // an auto-restarting one counts again from the next frame
 			Engine.RunSeconds(0.8f);
 			Assert.Equal(firesBy1400ms, Count(console, "Hello, World!"));
+			if (type == TimerType.Stopwatch)
+				Assert.Equal(1.4f, timer.elapsedTime, 1);
 		}
 
 		[Fact]

@@ -335,7 +335,7 @@ namespace GameFlow.Tests
 			Assert.IsType<RaycastHit>(hit.objectValue);
 			AssertNear(new Vector3(0.25f, 0, 4.5f), point.vector3Value);
 			AssertNear(new Vector3(0.25f, 0, -0.5f), local.vector3Value);
-			AssertNear(Vector3.back, normal.vector3Value);
+			AssertNear(new Vector3(0, 0, -1), normal.vector3Value);
 			Assert.Equal(4.5f, distance.floatValue, 3);
 			Assert.Same(box, struck.objectValue);
 		}
