@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace GameFlow
 {
-	/// <summary>
-	/// The help text says parents, but GetComponentsInChildren searches the object and its
-	/// descendants.
-	/// </summary>
 	[AddComponentMenu("")]
 	[Help("en", "Gets a list of Components in the specified GameObject or any of its parents.")]
 	[Help("es", "Obtiene una lista de Componentes en el GameObject especificado o en algunos de sus padres.")]
@@ -61,9 +57,8 @@ namespace GameFlow
 
 			bool includeInactive = _includeInactiveVar.GetValue(_includeInactive);
 
-			// Components of all matching children in the hierarchy are collected, including the
-			// object's own.
-			Component[] components = gameObject.GetComponentsInChildren(type, includeInactive);
+			// Components of the object itself and of all its parents are collected.
+			Component[] components = gameObject.GetComponentsInParent(type, includeInactive);
 
 			// The list is retyped to Component and cleared before filling, so it holds only this
 			// result.

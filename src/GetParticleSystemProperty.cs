@@ -86,9 +86,8 @@ namespace GameFlow
                     break;
 
                 case Property.GravityModifier:
-                    // Uses constantMin, so for a two-constant range only the lower bound is
-                    // returned.
-                    _output.SetValue(main.gravityModifier.constantMin);
+                    // Reports constantMax, as EmissionRate does: the constant for a constant curve.
+                    _output.SetValue(main.gravityModifier.constantMax);
                     break;
 
                 case Property.IsPaused:

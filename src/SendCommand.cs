@@ -81,9 +81,9 @@ namespace GameFlow
                 return;
             }
 
-            // A program that is already running is restarted only if restart is set; otherwise it
-            // continues and this action does not wait on it.
-            if (!program.executing || this.restart)
+            // A program that is already running is restarted only if restart or wait is set;
+            // otherwise it continues and this action does not wait on it.
+            if (!program.executing || this.restart || this.wait)
             {
                 _runningProgram = program;
                 program.Execute();

@@ -169,6 +169,14 @@ namespace UnityEngine
             return null;
         }
 
+        public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
+        {
+            var list = new List<Component>();
+            for (Transform t = _transform; t != null; t = t.parent)
+                if (includeInactive || t.gameObject.activeInHierarchyFlag) list.AddRange(t.gameObject.GetComponents(type));
+            return list.ToArray();
+        }
+
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
