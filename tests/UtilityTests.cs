@@ -241,15 +241,22 @@ namespace GameFlow.Tests
 			Variable started = Ask<GameCondition>(program, ("_comparison", GameCondition.Comparison.IsStarted));
 			program.AddAction<PauseGame>();
 			Variable paused = Ask<GameCondition>(program, ("_comparison", GameCondition.Comparison.IsPaused));
-			float pausedScale = -1;
 			program.AddAction<ResumeGame>();
 			Variable notPaused = Ask<GameCondition>(program, ("_comparison", GameCondition.Comparison.IsNotPaused));
 			program.AddAction<GameOver>();
 			program.AddAction<GameOver>();  // already over: only a warning
 			Variable over = Ask<GameCondition>(program, ("_comparison", GameCondition.Comparison.IsOver));
-			GamePauseEvent.AddListener(new Probe(() => pausedScale = Time.timeScale));
-
-			Start(20);
+			float pausedScale = -1;   // the time scale that the pause event comes with
+			var probe = new Probe(() => pausedScale = Time.timeScale);
+			GamePauseEvent.AddListener(probe);
+			try
+			{
+				Start(20);
+			}
+			finally
+			{
+				GamePauseEvent.RemoveListener(probe);
+			}
 
 			Assert.True(notStarted.boolValue && started.boolValue && paused.boolValue && notPaused.boolValue && over.boolValue);
 			Assert.Equal(0f, pausedScale);
