@@ -60,9 +60,10 @@ namespace GameFlow
                 return action;
             
             IActionContainer ac = action as IActionContainer;
-            // Descends through nested containers until the current action is not a container; the
-            // result may be null if a container has no current action.
-            while (ac != null)
+            // Descends through nested containers until the current action is not a container or a
+            // container reports itself (a Group); the result may be null if a container has no
+            // current action.
+            while (ac != null && ac.GetCurrentAction(false) != action)
             {
                 action = ac.GetCurrentAction(false);
                 ac = action as IActionContainer;

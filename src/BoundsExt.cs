@@ -26,8 +26,7 @@ namespace GameFlow
 
 		public static Bounds Divide(this Bounds a, Bounds b)
 		{
-			Vector3 c = a.center, s = a.size, bc = b.center, bs = b.size;
-			return new Bounds(new Vector3(c.x / bc.x, c.y / bc.y, c.z / bc.z), new Vector3(s.x / bs.x, s.y / bs.y, s.z / bs.z));
+			return new Bounds(VectorExt.Divide(a.center, (Vector4)b.center), VectorExt.Divide(a.size, (Vector4)b.size));
 		}
 	}
 }

@@ -143,6 +143,9 @@ namespace GameFlow
                 case Property.UpdateWhenOffscreen:
                     _output.SetValue(src.updateWhenOffscreen);
                     break;
+                case Property.LightProbeUsage:
+                    _output.SetValue(src.lightProbeUsage);
+                    break;
             }
         }
     }

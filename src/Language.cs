@@ -48,10 +48,5 @@ namespace GameFlow
 			}
 			return language;
 		}
-
-		public override string ToString()
-		{
-			return systemLanguage.ToString();
-		}
 	}
 }

@@ -82,7 +82,7 @@ namespace GameFlow {
 	
 		public override string	stringValue {
 										get		{ 
-													if ( dataType == DataType.String ) {
+													if ( dataType == DataType.String || dataType == DataType.Tag ) {
 														// No stored values means no language can match, so
 														// the control id is returned in place of text.
 														int index = stringValues.Count == 0 ? -1 : GetLanguageIndex();
@@ -97,7 +97,7 @@ namespace GameFlow {
 	
 		public override int		intValue	{
 										get		{
-													if ( dataType == DataType.Integer ) {
+													if ( dataType == DataType.Integer || dataType == DataType.Layer ) {
 														int index = intValues.Count == 0 ? -1 : GetLanguageIndex();
 														return index < 0 ? 0 : intValues[ index ];
 													}
@@ -210,16 +210,13 @@ namespace GameFlow {
 		
 		public override string	tagValue	{
 											get {
-												// Tags reuse stringValue, but that only reads
-												// localized strings when dataType is String;
-												// otherwise it goes through the base getter.
+												// Tags are stored in stringValues, like strings.
 												return stringValue;
 											}
 									}
 		public override int		layerValue	{
 											get {
-												// Layers reuse intValue, which only reads localized
-												// ints when dataType is Integer.
+												// Layers are stored in intValues, like integers.
 												return intValue;
 											}
 									}

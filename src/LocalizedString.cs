@@ -5,7 +5,8 @@ namespace GameFlow
 	/// <summary>
 	/// A text with one value per language code, e.g.
 	/// <c>LocalizedString.Create().Add("en", "Yes").Add("es", "Sí")</c>. As a string it gives the
-	/// text of the language in force, else the English one, else the first added.
+	/// text of the language in force, else the default language's (LocalizationSettings), else the
+	/// first added.
 	/// </summary>
 	public sealed class LocalizedString
 	{
@@ -32,7 +33,7 @@ namespace GameFlow
 		{
 			string text;
 			if (_texts.TryGetValue(GameSettings.language.code, out text)) return text;
-			if (_texts.TryGetValue("en", out text)) return text;
+			if (_texts.TryGetValue(LocalizationSettings.GetDefaultLanguage().code, out text)) return text;
 			return _first ?? "";
 		}
 	}

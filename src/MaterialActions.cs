@@ -97,7 +97,7 @@ namespace GameFlow
         [SerializeField]       
         private Vector2 _vector2Value;
         [SerializeField]
-        private Vector2 _vector4Value;
+        private Vector4 _vector4Value;
         [SerializeField]       
         private string _stringValue;
         [SerializeField]       

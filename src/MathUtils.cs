@@ -57,19 +57,12 @@ namespace GameFlow
 
 		public static Vector4 Ease(Vector4 from, Vector4 to, float t, EasingType type, AnimationCurve curve = null)
 		{
-			float d = EaseDelta(t, type, curve);
-			return new Vector4(Lerp(from.x, to.x, d), Lerp(from.y, to.y, d), Lerp(from.z, to.z, d), Lerp(from.w, to.w, d));
+			return from + (to - from) * EaseDelta(t, type, curve);
 		}
 
 		public static Color Ease(Color from, Color to, float t, EasingType type, AnimationCurve curve = null)
 		{
-			float d = EaseDelta(t, type, curve);
-			return new Color(Lerp(from.r, to.r, d), Lerp(from.g, to.g, d), Lerp(from.b, to.b, d), Lerp(from.a, to.a, d));
-		}
-
-		private static float Lerp(float from, float to, float d)
-		{
-			return from + (to - from) * d;
+			return Ease((Vector4)from, (Vector4)to, t, type, curve);
 		}
 
 		private static float Cube(float x)

@@ -240,9 +240,9 @@ public class Program : Block, IActionContainer, IParameterContainer, IExecutable
 			}
 
 			// finished can also be set during the step, through Break or Finish called by an
-			// action.
+			// action; Finish has then already run.
 			if (finished) {
-				break;
+				return;
 			}
 			if (!ignorePause && Game.paused) {
 				break;

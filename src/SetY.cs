@@ -48,12 +48,10 @@ namespace GameFlow
 
             switch (_targetType)
             {
-                // The Vector2 is widened to Vector3, so SetValue receives a Vector3 with z set to
-                // 0.
                 case TargetType.Vector2:
                 {
                     // Get vector.
-                    Vector3 vector = _variable.vector2Value;
+                    Vector2 vector = _variable.vector2Value;
 
                     // Set value.
                     vector.y = value;

@@ -171,8 +171,6 @@ namespace GameFlow
 	    
 	    public override void RemoveListener(IEventListener listener, System.Type eventType)
 	    {
-		    // Only click and double-click listeners are removed here; other event types are left
-		    // registered.
 		    if (eventType == typeof(ClickEvent))
             {
                 onClickListeners.Remove(listener);
@@ -181,6 +179,14 @@ namespace GameFlow
             {
                 onDoubleClickListeners.Remove(listener);
             }
+            else if (eventType == typeof(PointerDownEvent)) onPointerDownListeners.Remove(listener);
+            else if (eventType == typeof(PointerEnterEvent)) onPointerEnterListeners.Remove(listener);
+            else if (eventType == typeof(PointerExitEvent)) onPointerExitListeners.Remove(listener);
+            else if (eventType == typeof(PointerUpEvent)) onPointerUpListeners.Remove(listener);
+            else if (eventType == typeof(ValueChangeEvent)) onValueChangeListeners.Remove(listener);
+            else if (eventType == typeof(EndEditEvent)) onEndEditListeners.Remove(listener);
+            else if (eventType == typeof(SelectEvent)) onSelectListeners.Remove(listener);
+            else if (eventType == typeof(DeselectEvent)) onDeselectListeners.Remove(listener);
         }
         
         public void OnPointerClick(PointerEventData eventData) 

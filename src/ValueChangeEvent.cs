@@ -61,10 +61,7 @@ public sealed class ValueChangeEvent : UIEvent {
         get {return _floatValue;}
     }
 
-    /// <summary>
-    /// This returns float, so an int value such as 7 comes back as 7.0f.
-    /// </summary>
-    public float intValue {
+    public int intValue {
         get {return _intValue;}
     }
 

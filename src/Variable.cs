@@ -59,7 +59,7 @@ namespace GameFlow
 			{
 				EnsureType();
 				if (_type == null || _type.FullName != _typeName)
-					_type = FindType(_typeName) ?? GetDefaultType();
+					_type = RuntimeReflection.GetType(_typeName) ?? GetDefaultType();
 				return _type;
 			}
 			set
@@ -96,16 +96,6 @@ namespace GameFlow
 			}
 		}
 
-		internal static Type FindType(string name)
-		{
-			if (string.IsNullOrEmpty(name))
-				return null;
-			Type t = Type.GetType(name);
-			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
-				t = t ?? assembly.GetType(name);
-			return t;
-		}
-
 		#endregion
 
 		#region Flags
@@ -136,7 +126,7 @@ namespace GameFlow
 
 		public Type indirectType
 		{
-			get { return FindType(_indirectTypeName); }
+			get { return RuntimeReflection.GetType(_indirectTypeName); }
 			set { _indirectTypeName = value != null ? value.FullName : null; }
 		}
 
@@ -261,7 +251,7 @@ namespace GameFlow
 		public void ResetValue()
 		{
 			if (_initial != null)
-				Assign(_initial[2], FindType((string)_initial[0]) ?? GetDefaultType(), (DataType)_initial[1]);
+				Assign(_initial[2], RuntimeReflection.GetType((string)_initial[0]) ?? GetDefaultType(), (DataType)_initial[1]);
 		}
 
 		/// <summary>
