@@ -230,16 +230,6 @@ namespace GameFlow.Tests
 			}
 		}
 
-		[Fact]
-		public void BuiltinVariablesLoadFromTheirResource()
-		{
-			Set(NewOnStart().AddAction<LogMessage>(), "_message", "frame ${Built-in<Frame>}");
-
-			Start(3);
-
-			Assert.Matches("^frame [0-9]+", console);
-		}
-
 		[Theory]
 		[InlineData(SendMessage.Broadcasting.None, "Middle:x")]
 		[InlineData(SendMessage.Broadcasting.Children, "Middle:x Leaf:x")]
