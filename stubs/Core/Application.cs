@@ -10,8 +10,7 @@ namespace UnityEngine
         public static bool isPlaying { get { return true; } }
         public static bool isEditor { get { return false; } }
 
-        // Settable so that the host can play another platform.
-        public static RuntimePlatform platform { get; set; } =
+        public static RuntimePlatform platform { get; } =
             RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? RuntimePlatform.WindowsPlayer :
             RuntimeInformation.IsOSPlatform(OSPlatform.OSX) ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
 
@@ -37,8 +36,8 @@ namespace UnityEngine
         public static ApplicationInstallMode installMode { get { return ApplicationInstallMode.Unknown; } }
         public static ApplicationSandboxType sandboxType { get { return ApplicationSandboxType.NotSandboxed; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
+        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+        public static ThreadPriority backgroundLoadingPriority { get { return ThreadPriority.BelowNormal; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
 
@@ -56,15 +55,14 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1920;
-        public static int height { get; set; } = 1080;
+        public static int width { get { return 1920; } }
+        public static int height { get { return 1080; } }
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
     }
 
     public static class SystemInfo
     {
-        // Settable so that the host can play another kind of device.
-        public static DeviceType deviceType { get; set; } = DeviceType.Desktop;
+        public static DeviceType deviceType { get { return DeviceType.Desktop; } }
         public static string deviceName { get { return Environment.MachineName; } }
     }
 
@@ -73,11 +71,11 @@ namespace UnityEngine
         public static int vSyncCount { get; set; } = 1;
     }
 
-    public enum ApplicationInstallMode { Unknown, Store, DeveloperBuild, Adhoc, Enterprise, Editor }
+    public enum ApplicationInstallMode { Unknown = 0 }
 
-    public enum ApplicationSandboxType { Unknown, NotSandboxed, Sandboxed, SandboxBroken }
+    public enum ApplicationSandboxType { NotSandboxed = 1 }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { ReachableViaLocalAreaNetwork = 2 }
 
-    public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+    public enum ThreadPriority { BelowNormal = 1 }
 }

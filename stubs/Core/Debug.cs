@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         public static void Log(object message) { Console.WriteLine(message); }
         public static void Log(object message, Object context) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message, Object context) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine(message); }
         public static void LogError(object message, Object context) { Console.WriteLine(message); }

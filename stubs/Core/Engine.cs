@@ -11,7 +11,6 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<Object> objects = new List<Object>();
-        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
         static readonly List<Component> _starters = new List<Component>(), _updaters = new List<Component>(),
             _lateUpdaters = new List<Component>(), _fixedUpdaters = new List<Component>();
@@ -29,22 +28,14 @@ namespace UnityEngine
             set { _playerPrefsPath = value; PlayerPrefs.Clear(true); }
         }
 
-        // Calls the [RuntimeInitializeOnLoadMethod] methods of the assemblies, BeforeSceneLoad ones first,
-        // with sceneLoaded raised for the first scene in between.
+        // Raises sceneLoaded for the first scene, then calls the [RuntimeInitializeOnLoadMethod] methods of the assemblies.
         public static void Start(params Assembly[] assemblies)
         {
-            var before = new List<MethodInfo>();
-            var after = new List<MethodInfo>();
+            SceneManager.RaiseLoaded(LoadSceneMode.Single);
             foreach (Assembly a in assemblies)
                 foreach (Type t in a.GetTypes())
                     foreach (MethodInfo m in t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        var attr = m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>();
-                        if (attr != null) (attr.loadType == RuntimeInitializeLoadType.BeforeSceneLoad ? before : after).Add(m);
-                    }
-            foreach (MethodInfo m in before) Messages.Call(o => m.Invoke(null, null), null);
-            SceneManager.RaiseLoaded(LoadSceneMode.Single);
-            foreach (MethodInfo m in after) Messages.Call(o => m.Invoke(null, null), null);
+                        if (m.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute))) Messages.Call(o => m.Invoke(null, null), null);
             _startupMessages = true;
         }
 
@@ -67,7 +58,6 @@ namespace UnityEngine
                 Run(_fixedUpdaters, c => c.messages.FixedUpdate);
                 Physics.Simulate(Time.fixedDeltaTime);
                 Physics2D.Simulate(Time.fixedDeltaTime);
-                ResumeCoroutines(2);
                 Time.inFixedStep = false;
             }
             if (_startupMessages)
@@ -77,9 +67,7 @@ namespace UnityEngine
                 SendToAll("OnApplicationPause", false);
             }
             Run(_updaters, c => c.messages.Update);
-            ResumeCoroutines(0);
             Run(_lateUpdaters, c => c.messages.LateUpdate);
-            ResumeCoroutines(1);
             for (int i = 0; i < destroyQueue.Count; i++)
                 if (destroyQueue[i].Value <= Time.timeD + 1e-9)
                 {
@@ -96,7 +84,6 @@ namespace UnityEngine
                 }
             Time.frameCount++;
             inFrame = false;
-            coroutines.RemoveAll(c => c.done);
             if (_destroyed > 0)
             {
                 _destroyed = 0;
@@ -118,12 +105,6 @@ namespace UnityEngine
             }
         }
 
-        static void ResumeCoroutines(int phase)
-        {
-            int n = coroutines.Count;
-            for (int i = 0; i < n; i++) coroutines[i].Resume(phase);
-        }
-
         public static void RunFrames(int count, float deltaTime = 1f / 60f)
         {
             for (int i = 0; i < count; i++) Frame(deltaTime);
@@ -136,12 +117,6 @@ namespace UnityEngine
 
         // A scene that the host can load; its build index is the order of registration.
         public static void RegisterScene(string name, Action build) { SceneManager.Register(name, build); }
-
-        // Sends OnApplicationFocus to every active object.
-        public static void ApplicationFocus(bool focus) { SendToAll("OnApplicationFocus", focus); }
-
-        // Sends OnApplicationPause to every active object.
-        public static void ApplicationPause(bool pause) { SendToAll("OnApplicationPause", pause); }
 
         // Ends everything of the stand-in, for tests, but the assets loaded from Resources: as in Unity
         // they live for the whole run (GameFlow's statics keep them, e.g. the Built-in prefab).
@@ -158,7 +133,6 @@ namespace UnityEngine
             foreach (GameObject go in SceneManager.AllRoots()) DestroyNow(go);
             foreach (Object o in objects.ToArray()) if (!assets.Contains(o)) DestroyNow(o);
             objects.RemoveAll(o => !assets.Contains(o));
-            coroutines.Clear();
             destroyQueue.Clear();
             _starters.Clear();
             _updaters.Clear();
@@ -209,7 +183,6 @@ namespace UnityEngine
             if (!c.live) return;
             c.live = false;
             Messages.Call(c.messages.OnDisable, c);
-            if (c is MonoBehaviour mb && !c.gameObject.activeInHierarchy) mb.StopAllCoroutines();
         }
 
         internal static void DestroyNow(Object obj)

@@ -6,8 +6,7 @@ namespace UnityEngine
     [Flags]
     public enum HideFlags
     {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
+        HideInHierarchy = 1, HideInInspector = 2, NotEditable = 8
     }
 
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
@@ -16,13 +15,12 @@ namespace UnityEngine
 
     public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
 
-    public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }
+    public enum DeviceType { Handheld = 1, Console = 2, Desktop = 3 }
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-        LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17, WSAPlayerX86 = 18, WSAPlayerX64 = 19,
-        WSAPlayerARM = 20, PS4 = 25, XboxOne = 27, tvOS = 31, Switch = 32
+        OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17,
+        PS4 = 25, XboxOne = 27, Switch = 32
     }
 
     public enum SystemLanguage

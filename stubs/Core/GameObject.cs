@@ -13,14 +13,7 @@ namespace UnityEngine
         bool _activeSelf = true;
         Transform _transform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, SceneManager.active) { }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         // scene null: a prefab asset, in no scene and never active in the hierarchy.
         internal GameObject(string name, SceneData scene)
@@ -34,15 +27,11 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return _transform; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool isStatic { get; set; }
         public bool activeSelf { get { return _activeSelf; } }
         public bool activeInHierarchy { get { return activeInHierarchyFlag; } }
-        public Scene scene { get { return new Scene(transform.root.gameObject.sceneData); } }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public void SetActive(bool value)
         {
@@ -119,17 +108,9 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (c.GetType().Name == type || c.GetType().FullName == type) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>() { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c); }
 
         public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive = false)
         {
@@ -156,8 +137,6 @@ namespace UnityEngine
             foreach (Transform child in _transform.children) child.gameObject.CollectInChildren(type, includeInactive, list);
         }
 
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
         public Component GetComponentInParent(Type type)
         {
             for (Transform t = _transform; t != null; t = t.parent)
@@ -177,35 +156,26 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = Send(methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            Check(Send(methodName, value), "SendMessage", methodName, options);
         }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
-            bool received = Broadcast(methodName, parameter);
-            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+            Check(Broadcast(methodName, parameter), "BroadcastMessage", methodName, options);
         }
-
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
 
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
             for (Transform t = _transform; t != null; t = t.parent) received |= t.gameObject.Send(methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+            Check(received, "SendMessageUpwards", methodName, options);
+        }
+
+        static void Check(bool received, string call, string methodName, SendMessageOptions options)
+        {
+            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError(call + " " + methodName + " has no receiver!");
         }
 
         internal bool Send(string methodName, object value)
@@ -234,15 +204,9 @@ namespace UnityEngine
             return null;
         }
 
-        static GameObject FindName(GameObject go, string name)
+        static GameObject FindName(GameObject root, string name)
         {
-            if (!go.activeInHierarchyFlag) return null;
-            if (go.name == name) return go;
-            foreach (Transform child in go._transform.children)
-            {
-                GameObject found = FindName(child.gameObject, name);
-                if (found != null) return found;
-            }
+            foreach (GameObject go in Descendants(root)) if (go.activeInHierarchyFlag && go.name == name) return go;
             return null;
         }
 
@@ -265,8 +229,6 @@ namespace UnityEngine
             foreach (Transform child in go._transform.children.ToArray())
                 foreach (GameObject d in Descendants(child.gameObject)) yield return d;
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {

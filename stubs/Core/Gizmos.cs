@@ -16,7 +16,6 @@ namespace UnityEngine
 
     public class GUIContent
     {
-        public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
         public string text { get; set; }
     }

@@ -1,7 +1,6 @@
 // Stand-in of the Unity engine, written from the callers in src/: the engine's messages, found by
 // reflection on the (private or public) methods of a type or its bases, cached per type.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -55,10 +54,9 @@ namespace UnityEngine
             {
                 MethodInfo mi = t.GetMethod(name, Declared, null, Type.EmptyTypes, null);
                 if (mi == null) continue;
-                if (mi.ReturnType == typeof(void))
-                    return (Action<Object>)typeof(Messages).GetMethod(nameof(Open), BindingFlags.NonPublic | BindingFlags.Static)
-                        .MakeGenericMethod(mi.DeclaringType).Invoke(null, new object[] { mi });
-                return o => { if (mi.Invoke(o, null) is IEnumerator e && o is MonoBehaviour mb) mb.StartCoroutine(e); };
+                if (mi.ReturnType != typeof(void)) return o => mi.Invoke(o, null);
+                return (Action<Object>)typeof(Messages).GetMethod(nameof(Open), BindingFlags.NonPublic | BindingFlags.Static)
+                    .MakeGenericMethod(mi.DeclaringType).Invoke(null, new object[] { mi });
             }
             return null;
         }
@@ -87,7 +85,7 @@ namespace UnityEngine
             if (!tm.byName.TryGetValue(key, out MethodInfo mi)) tm.byName[key] = mi = Find(target.GetType(), name, value != null);
             if (mi == null) return false;
             object[] args = mi.GetParameters().Length == 1 ? new[] { value } : null;
-            Call(o => { if (mi.Invoke(o, args) is IEnumerator e && o is MonoBehaviour mb) mb.StartCoroutine(e); }, target);
+            Call(o => mi.Invoke(o, args), target);
             return true;
         }
     }

@@ -48,8 +48,6 @@ namespace UnityEngine
             if (obj != null) Engine.destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.timeD + t));
         }
 
-        public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
@@ -58,31 +56,11 @@ namespace UnityEngine
             if (go != null && go.transform.parent == null) go.MoveToScene(SceneManagement.SceneManager.dontDestroyOnLoad);
         }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, true); }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, true); }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, false); }
 
         public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
         {
             return (T)Cloner.Clone(original, parent, instantiateInWorldSpace);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = (T)Cloner.Clone(original, null, true);
-            Transform t = copy is GameObject go ? go.transform : (copy as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return copy;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }

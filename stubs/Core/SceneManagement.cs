@@ -11,7 +11,6 @@ namespace UnityEngine.SceneManagement
     {
         internal string name;
         internal int buildIndex;
-        internal bool isLoaded = true;
         internal readonly List<GameObject> roots = new List<GameObject>();
     }
 
@@ -23,14 +22,7 @@ namespace UnityEngine.SceneManagement
         public string name { get { return _data?.name; } }
         public int buildIndex { get { return _data != null ? _data.buildIndex : -1; } }
         public string path { get { return _data != null && _data.buildIndex >= 0 ? "Assets/" + _data.name + ".unity" : ""; } }
-        public bool isLoaded { get { return _data != null && _data.isLoaded; } }
-        public bool IsValid() { return _data != null; }
         public GameObject[] GetRootGameObjects() { return _data != null ? _data.roots.ToArray() : new GameObject[0]; }
-
-        public static bool operator ==(Scene a, Scene b) { return a._data == b._data; }
-        public static bool operator !=(Scene a, Scene b) { return a._data != b._data; }
-        public override bool Equals(object other) { return other is Scene s && s._data == _data; }
-        public override int GetHashCode() { return _data != null ? _data.GetHashCode() : 0; }
     }
 
     public static class SceneManager
@@ -40,8 +32,6 @@ namespace UnityEngine.SceneManagement
         internal static SceneData active, dontDestroyOnLoad;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
         static SceneManager() { Reset(); }
 
@@ -50,8 +40,6 @@ namespace UnityEngine.SceneManagement
             registered.Clear();
             loaded.Clear();
             sceneLoaded = null;
-            sceneUnloaded = null;
-            activeSceneChanged = null;
             active = new SceneData { name = "Main", buildIndex = 0 };
             loaded.Add(active);
             dontDestroyOnLoad = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 };
@@ -74,8 +62,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return new Scene(active); }
         public static Scene GetSceneAt(int index) { return new Scene(loaded[index]); }
-        public static Scene GetSceneByName(string name) { return new Scene(loaded.Find(s => s.name == name)); }
-        public static Scene GetSceneByBuildIndex(int buildIndex) { return new Scene(loaded.Find(s => s.buildIndex == buildIndex)); }
 
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) { LoadScene(IndexOf(sceneName), mode); }
 
@@ -87,30 +73,20 @@ namespace UnityEngine.SceneManagement
             else Load(sceneBuildIndex, mode);
         }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
+        public static void LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) { LoadSceneAsync(IndexOf(sceneName), mode); }
+
+        // Completes in the next frame (nothing reads Unity's AsyncOperation, so none is returned).
+        public static void LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
         {
-            return LoadSceneAsync(IndexOf(sceneName), mode);
+            if (Exists(sceneBuildIndex)) Engine.Later(1, () => Load(sceneBuildIndex, mode));
         }
 
-        // Completes in the next frame.
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
-        {
-            if (!Exists(sceneBuildIndex)) return null;
-            var op = new AsyncOperation();
-            Engine.Later(1, () => { Load(sceneBuildIndex, mode); op.Complete(); });
-            return op;
-        }
+        public static void UnloadSceneAsync(int sceneBuildIndex) { UnloadSceneAsync(loaded.Find(s => s.buildIndex == sceneBuildIndex)); }
+        public static void UnloadSceneAsync(string sceneName) { UnloadSceneAsync(loaded.Find(s => s.name == sceneName)); }
 
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex)); }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
+        static void UnloadSceneAsync(SceneData data)
         {
-            SceneData data = loaded.Find(s => new Scene(s) == scene);
-            if (data == null || loaded.Count < 2) return null;
-            var op = new AsyncOperation();
-            Engine.Later(1, () => { Unload(data); op.Complete(); });
-            return op;
+            if (data != null && loaded.Count > 1) Engine.Later(1, () => Unload(data));
         }
 
         static int IndexOf(string name) { return registered.FindIndex(r => r.Key == name); }
@@ -131,18 +107,15 @@ namespace UnityEngine.SceneManagement
             active = data;
             if (mode == LoadSceneMode.Single) Time.levelLoadTime = Time.timeD;
             registered[index].Value?.Invoke();
-            if (mode == LoadSceneMode.Additive && previous.isLoaded) active = previous;
-            else activeSceneChanged?.Invoke(new Scene(previous), new Scene(data));
+            if (mode == LoadSceneMode.Additive && loaded.Contains(previous)) active = previous;
             sceneLoaded?.Invoke(new Scene(data), mode);
         }
 
         static void Unload(SceneData data)
         {
             foreach (GameObject go in data.roots.ToArray()) Engine.DestroyNow(go);
-            data.isLoaded = false;
             loaded.Remove(data);
             if (active == data && loaded.Count > 0) active = loaded[0];
-            sceneUnloaded?.Invoke(new Scene(data));
         }
 
         internal static void RaiseLoaded(LoadSceneMode mode) { sceneLoaded?.Invoke(new Scene(active), mode); }

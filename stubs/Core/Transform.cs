@@ -121,29 +121,9 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public Vector3 TransformVector(Vector3 v)
-        {
-            Vector3 w = _localRotation * Vector3.Scale(_localScale, v);
-            return _parent != null ? _parent.TransformVector(w) : w;
-        }
-
-        public Vector3 InverseTransformVector(Vector3 v)
-        {
-            Vector3 l = Quaternion.Inverse(_localRotation) * (_parent != null ? _parent.InverseTransformVector(v) : v);
-            return new Vector3(Div(l.x, _localScale.x), Div(l.y, _localScale.y), Div(l.z, _localScale.z));
-        }
-
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
             Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = _localRotation * q; else rotation = q * rotation;
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
             if (relativeTo == Space.Self) localRotation = _localRotation * q; else rotation = q * rotation;
         }
 
@@ -154,19 +134,10 @@ namespace UnityEngine
             rotation = q * rotation;
         }
 
-        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
             Vector3 dir = worldPosition - position;
             if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-        {
-            position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
         }
 
         internal void CopyFrom(Transform other)

@@ -1,9 +1,9 @@
 // Stand-in of the Unity engine, written from the callers in src/: the cursor's state is kept, nothing is drawn.
 namespace UnityEngine
 {
-    public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
+    public enum CursorLockMode { None = 0 }
 
-    public enum CursorMode { Auto = 0, ForceSoftware = 1 }
+    public enum CursorMode { Auto = 0 }
 
     public static class Cursor
     {

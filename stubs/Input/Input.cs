@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    // Key codes are Unity's numbers (scenes store them); only the names that callers use are here.
+    public enum KeyCode { Space = 32 }
+
     public static class Input
     {
         // Held state of one kind of input: 'set' is what the host set, 'held' what the frame sees.
@@ -47,7 +50,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => mouseButtons.Get(button);
         public static bool GetMouseButtonDown(int button) => mouseButtons.Down(button);
         public static bool GetMouseButtonUp(int button) => mouseButtons.Up(button);
-        public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
+        public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 
         // Host side.

@@ -9,11 +9,7 @@ namespace UnityEngine
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-        public float this[int i]
-        {
-            get => i == 0 ? x : i == 1 ? y : throw new System.IndexOutOfRangeException();
-            set { if (i == 0) x = value; else if (i == 1) y = value; else throw new System.IndexOutOfRangeException(); }
-        }
+        public float this[int i] => i == 0 ? x : i == 1 ? y : throw new System.IndexOutOfRangeException();
 
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 one => new Vector2(1, 1);

@@ -3,27 +3,11 @@
 // the destination, and the remaining distance is the distance from the agent to it.
 namespace UnityEngine.AI
 {
-    public enum ObstacleAvoidanceType
-    {
-        NoObstacleAvoidance,
-        LowQualityObstacleAvoidance,
-        MedQualityObstacleAvoidance,
-        GoodQualityObstacleAvoidance,
-        HighQualityObstacleAvoidance
-    }
+    public enum ObstacleAvoidanceType { HighQualityObstacleAvoidance = 4 }
 
-    public enum NavMeshObstacleShape
-    {
-        Capsule,
-        Box
-    }
+    public enum NavMeshObstacleShape { Box = 1 }
 
-    public enum NavMeshPathStatus
-    {
-        PathComplete,
-        PathPartial,
-        PathInvalid
-    }
+    public enum NavMeshPathStatus { PathComplete = 0 }
 
     public sealed class NavMeshAgent : Behaviour
     {

@@ -5,11 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum AnimationCullingType
-    {
-        AlwaysAnimate,
-        BasedOnRenderers
-    }
+    public enum AnimationCullingType { }
 
     public class AnimationClip : Object
     {

@@ -5,34 +5,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum AnimatorCullingMode
-    {
-        AlwaysAnimate,
-        CullUpdateTransforms,
-        CullCompletely
-    }
+    public enum AnimatorCullingMode { }
 
-    public enum AnimatorUpdateMode
-    {
-        Normal,
-        AnimatePhysics,
-        UnscaledTime
-    }
+    public enum AnimatorUpdateMode { }
 
-    public enum AnimatorRecorderMode
-    {
-        Offline,
-        Playback,
-        Record
-    }
+    public enum AnimatorRecorderMode { Offline = 0 }
 
-    public enum AnimatorControllerParameterType
-    {
-        Float = 1,
-        Int = 3,
-        Bool = 4,
-        Trigger = 9
-    }
+    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
 
     public class AnimatorControllerParameter
     {
@@ -124,20 +103,14 @@ namespace UnityEngine
             recorderMode = AnimatorRecorderMode.Offline;
         }
 
-        public float GetFloat(string name) { return Get(name); }
-        public int GetInteger(string name) { return (int)Get(name); }
-        public bool GetBool(string name) { return Get(name) != 0f; }
+        public float GetFloat(string name) { return _values.GetValueOrDefault(name); }
+        public int GetInteger(string name) { return (int)_values.GetValueOrDefault(name); }
+        public bool GetBool(string name) { return _values.GetValueOrDefault(name) != 0f; }
         public void SetFloat(string name, float value) { Set(name, value, AnimatorControllerParameterType.Float); }
         public void SetInteger(string name, int value) { Set(name, value, AnimatorControllerParameterType.Int); }
         public void SetBool(string name, bool value) { Set(name, value ? 1f : 0f, AnimatorControllerParameterType.Bool); }
         public void SetTrigger(string name) { Set(name, 1f, AnimatorControllerParameterType.Trigger); }
         public void ResetTrigger(string name) { Set(name, 0f, AnimatorControllerParameterType.Trigger); }
-
-        float Get(string name)
-        {
-            float value;
-            return _values.TryGetValue(name, out value) ? value : 0f;
-        }
 
         void Set(string name, float value, AnimatorControllerParameterType type)
         {

@@ -3,42 +3,23 @@
 // not looped stops counting as playing once its length (at the source's pitch) has passed.
 namespace UnityEngine
 {
-    public enum AudioRolloffMode
-    {
-        Logarithmic,
-        Linear,
-        Custom
-    }
+    public enum AudioRolloffMode { }
 
-    public enum AudioVelocityUpdateMode
-    {
-        Auto,
-        Fixed,
-        Dynamic
-    }
+    public enum AudioVelocityUpdateMode { }
 
     public sealed class AudioClip : Object
     {
-        AudioClip()
-        {
-        }
+        internal readonly float length;
 
-        public int samples { get; private set; }
-        public int channels { get; private set; }
-        public int frequency { get; private set; }
-        public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        internal AudioClip(float length)
         {
-            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
+            this.length = length;
         }
     }
 
     public class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-        public AudioVelocityUpdateMode velocityUpdateMode { get; set; }
     }
 
     public class AudioSource : Behaviour

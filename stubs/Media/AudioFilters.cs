@@ -2,12 +2,7 @@
 // The audio filters and the reverb zone keep their settings; no sound is processed.
 namespace UnityEngine
 {
-    public enum AudioReverbPreset
-    {
-        Off, Generic, PaddedCell, Room, Bathroom, Livingroom, Stoneroom, Auditorium, Concerthall, Cave, Arena,
-        Hangar, CarpetedHallway, Hallway, StoneCorridor, Alley, Forest, City, Mountains, Quarry, Plain,
-        ParkingLot, SewerPipe, Underwater, Drugged, Dizzy, Psychotic, User
-    }
+    public enum AudioReverbPreset { Generic = 1, User = 27 }
 
     public sealed class AudioChorusFilter : Behaviour
     {

@@ -3,18 +3,9 @@
 // particle count and Clear empties it. The module structs write through to their system.
 namespace UnityEngine
 {
-    public enum ParticleSystemSimulationSpace
-    {
-        Local,
-        World,
-        Custom
-    }
+    public enum ParticleSystemSimulationSpace { }
 
-    public enum ParticleSystemStopBehavior
-    {
-        StopEmittingAndClear,
-        StopEmitting
-    }
+    public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
 
     public sealed class ParticleSystem : Component
     {
@@ -30,12 +21,11 @@ namespace UnityEngine
 
         public struct MinMaxCurve
         {
-            public float constantMin;
             public float constantMax;
 
             public MinMaxCurve(float constant)
             {
-                constantMin = constantMax = constant;
+                constantMax = constant;
             }
 
             public float Evaluate(float time)

@@ -5,44 +5,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Video
 {
-    public enum VideoSource
-    {
-        VideoClip,
-        Url
-    }
+    public enum VideoSource { }
 
-    public enum VideoAspectRatio
-    {
-        NoScaling,
-        FitVertically,
-        FitHorizontally,
-        FitInside,
-        FitOutside,
-        Stretch
-    }
+    public enum VideoAspectRatio { FitVertically = 1 }
 
-    public enum VideoAudioOutputMode
-    {
-        None,
-        AudioSource,
-        Direct,
-        APIOnly
-    }
+    public enum VideoAudioOutputMode { Direct = 2 }
 
-    public enum VideoRenderMode
-    {
-        CameraFarPlane,
-        CameraNearPlane,
-        RenderTexture,
-        MaterialOverride,
-        APIOnly
-    }
+    public enum VideoRenderMode { }
 
-    public enum VideoTimeSource
-    {
-        AudioDSPTimeSource,
-        GameTimeSource
-    }
+    public enum VideoTimeSource { }
 
     public sealed class VideoClip : Object
     {
@@ -98,19 +69,13 @@ namespace UnityEngine.Video
 
         public ushort GetAudioChannelCount(ushort trackIndex) { return 0; }
         public string GetAudioLanguageCode(ushort trackIndex) { return ""; }
-        public bool IsAudioTrackEnabled(ushort trackIndex) { return Get(_trackEnabled, trackIndex, true); }
+        public bool IsAudioTrackEnabled(ushort trackIndex) { return _trackEnabled.GetValueOrDefault(trackIndex, true); }
         public void EnableAudioTrack(ushort trackIndex, bool enabled) { _trackEnabled[trackIndex] = enabled; }
-        public bool GetDirectAudioMute(ushort trackIndex) { return Get(_trackMute, trackIndex, false); }
+        public bool GetDirectAudioMute(ushort trackIndex) { return _trackMute.GetValueOrDefault(trackIndex); }
         public void SetDirectAudioMute(ushort trackIndex, bool mute) { _trackMute[trackIndex] = mute; }
-        public float GetDirectAudioVolume(ushort trackIndex) { return Get(_trackVolume, trackIndex, 1f); }
+        public float GetDirectAudioVolume(ushort trackIndex) { return _trackVolume.GetValueOrDefault(trackIndex, 1f); }
         public void SetDirectAudioVolume(ushort trackIndex, float volume) { _trackVolume[trackIndex] = volume; }
-        public AudioSource GetTargetAudioSource(ushort trackIndex) { return Get(_trackSource, trackIndex, null); }
+        public AudioSource GetTargetAudioSource(ushort trackIndex) { return _trackSource.GetValueOrDefault(trackIndex); }
         public void SetTargetAudioSource(ushort trackIndex, AudioSource source) { _trackSource[trackIndex] = source; }
-
-        static T Get<T>(Dictionary<ushort, T> values, ushort trackIndex, T otherwise)
-        {
-            T value;
-            return values.TryGetValue(trackIndex, out value) ? value : otherwise;
-        }
     }
 }

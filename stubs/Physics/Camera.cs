@@ -2,14 +2,13 @@
 // math of a perspective or orthographic camera between world, screen and viewport space; nothing is rendered.
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1 }
 
-    [System.Flags]
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    public enum DepthTextureMode { }
 
-    public enum RenderingPath { UsePlayerSettings = -1, VertexLit = 0, Forward = 1, DeferredLighting = 2, DeferredShading = 3 }
+    public enum RenderingPath { UsePlayerSettings = -1, Forward = 1 }
 
-    public enum TransparencySortMode { Default = 0, Perspective = 1, Orthographic = 2, CustomAxis = 3 }
+    public enum TransparencySortMode { }
 
     public class Camera : Behaviour
     {

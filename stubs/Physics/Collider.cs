@@ -10,18 +10,7 @@ namespace UnityEngine
         public PhysicMaterial sharedMaterial { get; set; }
         public PhysicMaterial material { get => sharedMaterial; set => sharedMaterial = value; }
 
-        public Rigidbody attachedRigidbody
-        {
-            get
-            {
-                for (var t = transform; t != null; t = t.parent)
-                {
-                    var body = t.GetComponent<Rigidbody>();
-                    if (body != null) return body;
-                }
-                return null;
-            }
-        }
+        public Rigidbody attachedRigidbody => Physics.InParents<Rigidbody>(transform);
 
         public Bounds bounds
         {

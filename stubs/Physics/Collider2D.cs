@@ -10,18 +10,7 @@ namespace UnityEngine
         public PhysicsMaterial2D sharedMaterial { get; set; }
         public int shapeCount => 1;
 
-        public Rigidbody2D attachedRigidbody
-        {
-            get
-            {
-                for (var t = transform; t != null; t = t.parent)
-                {
-                    var body = t.GetComponent<Rigidbody2D>();
-                    if (body != null) return body;
-                }
-                return null;
-            }
-        }
+        public Rigidbody2D attachedRigidbody => Physics.InParents<Rigidbody2D>(transform);
 
         public Bounds bounds => Physics.WorldBox(transform, offset, LocalSize());
 

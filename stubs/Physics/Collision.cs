@@ -11,23 +11,17 @@ namespace UnityEngine
         public Vector2 point { get; internal set; }
     }
 
-    /// <summary>A contact seen from one side: collider, gameObject, transform and rigidbody are the other's.</summary>
+    /// <summary>A contact seen from one side: gameObject is the other's.</summary>
     public class Collision
     {
-        public Collider collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
+        public GameObject gameObject { get; internal set; }
         public Vector3 relativeVelocity { get; internal set; }
         public ContactPoint[] contacts { get; internal set; }
     }
 
     public class Collision2D
     {
-        public Collider2D collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
+        public GameObject gameObject { get; internal set; }
         public Vector2 relativeVelocity { get; internal set; }
         public ContactPoint2D[] contacts { get; internal set; }
     }
@@ -57,7 +51,5 @@ namespace UnityEngine
         public Collider2D collider { get; internal set; }
         public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
         public Transform transform => rigidbody != null ? rigidbody.transform : collider != null ? collider.transform : null;
-
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 }

@@ -13,19 +13,11 @@ namespace UnityEngine
         public static float bounceThreshold { get; set; } = 2f;
         public static int defaultSolverIterations { get; set; } = 6;
 
-        static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
-        static readonly bool[,] ignoredLayers = new bool[32, 32];
         static readonly Contacts<Collider> contacts = new Contacts<Collider>();
 
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
-        {
-            ignored.Remove((collider1, collider2));
-            ignored.Remove((collider2, collider1));
-            if (ignore) ignored.Add((collider1, collider2));
-        }
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true) => contacts.Ignore(collider1, collider2, ignore);
 
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) =>
-            ignoredLayers[layer1, layer2] = ignoredLayers[layer2, layer1] = ignore;
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) => contacts.IgnoreLayers(layer1, layer2, ignore);
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
@@ -58,24 +50,18 @@ namespace UnityEngine
         {
             foreach (var body in Object.FindObjectsOfType<Rigidbody>())
                 if (body.gameObject.activeInHierarchy) body.Step(step);
+            contacts.Step(Live, Touch, Send);
+        }
 
-            var all = Object.FindObjectsOfType<Collider>();
-            for (int i = 0; i < all.Length; i++)
-                for (int j = i + 1; j < all.Length; j++)
-                {
-                    Collider a = all[i], b = all[j];
-                    if (!Live(a) || !Live(b) || ignored.Contains((a, b)) || ignored.Contains((b, a))
-                        || ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (ra == rb || (ra != null && !ra.detectCollisions) || (rb != null && !rb.detectCollisions)) continue;
-                    bool trigger = a.isTrigger || b.isTrigger;
-                    // A collision needs a body that is not kinematic; a trigger needs any body.
-                    if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
-                    if (!a.bounds.Intersects(b.bounds)) continue;
-                    Send(a, b, trigger, contacts.Touch(a, b, trigger));
-                }
-            foreach (var (a, b, trigger) in contacts.End())
-                if (a != null && b != null) Send(a, b, trigger, "Exit");
+        // Null when the pair does not touch, else whether it touches as triggers.
+        static bool? Touch(Collider a, Collider b)
+        {
+            Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+            if (ra == rb || (ra != null && !ra.detectCollisions) || (rb != null && !rb.detectCollisions)) return null;
+            bool trigger = a.isTrigger || b.isTrigger;
+            // A collision needs a body that is not kinematic; a trigger needs any body.
+            if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) return null;
+            return a.bounds.Intersects(b.bounds) ? trigger : null;
         }
 
         static bool Live(Collider c) => c != null && c.enabled && c.gameObject.activeInHierarchy;
@@ -93,9 +79,9 @@ namespace UnityEngine
                 Mid(ba.min.z, ba.max.z, bb.min.z, bb.max.z));
             var contact = new[] { new ContactPoint { point = point } };
             Vector3 va = Velocity(a), vb = Velocity(b);
-            a.gameObject.SendMessage("OnCollision" + stage, new Collision { collider = b, relativeVelocity = vb - va, contacts = contact },
+            a.gameObject.SendMessage("OnCollision" + stage, new Collision { gameObject = b.gameObject, relativeVelocity = vb - va, contacts = contact },
                 SendMessageOptions.DontRequireReceiver);
-            b.gameObject.SendMessage("OnCollision" + stage, new Collision { collider = a, relativeVelocity = va - vb, contacts = contact },
+            b.gameObject.SendMessage("OnCollision" + stage, new Collision { gameObject = a.gameObject, relativeVelocity = va - vb, contacts = contact },
                 SendMessageOptions.DontRequireReceiver);
         }
 
@@ -106,6 +92,17 @@ namespace UnityEngine
         {
             var body = c.attachedRigidbody;
             return body != null ? body.velocity : Vector3.zero;
+        }
+
+        // The first T on the transform or above it.
+        internal static T InParents<T>(Transform t) where T : Component
+        {
+            for (; t != null; t = t.parent)
+            {
+                var c = t.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return null;
         }
 
         // The world axis-aligned box around a box of the given local centre and size under the transform.
@@ -160,25 +157,45 @@ namespace UnityEngine
         static float At(Vector3 v, int i) => i == 0 ? v.x : i == 1 ? v.y : v.z;
     }
 
-    /// <summary>The pairs that touched in the last step, to tell Enter from Stay and to find the Exits.</summary>
-    internal sealed class Contacts<T> where T : class
+    /// <summary>The ignored pairs and layers, and the pairs that touched in the last step, to tell Enter from Stay
+    /// and to find the Exits.</summary>
+    internal sealed class Contacts<T> where T : Component
     {
+        readonly HashSet<(T, T)> ignored = new HashSet<(T, T)>();
+        readonly bool[,] ignoredLayers = new bool[32, 32];
         Dictionary<(T, T), bool> last = new Dictionary<(T, T), bool>(), now = new Dictionary<(T, T), bool>();
 
-        public string Touch(T a, T b, bool trigger)
+        public void Ignore(T a, T b, bool ignore)
         {
-            bool was = last.Remove((a, b)) | last.Remove((b, a));
-            now[(a, b)] = trigger;
-            return was ? "Stay" : "Enter";
+            ignored.Remove((a, b));
+            ignored.Remove((b, a));
+            if (ignore) ignored.Add((a, b));
         }
 
-        public List<(T, T, bool)> End()
+        public void IgnoreLayers(int layer1, int layer2, bool ignore) => ignoredLayers[layer1, layer2] = ignoredLayers[layer2, layer1] = ignore;
+
+        /// <summary>Sends Enter or Stay for each pair of live colliders that 'touch' finds touching (true: as
+        /// triggers), then Exit for the pairs that touched in the last step and not in this one.</summary>
+        public void Step(System.Func<T, bool> live, System.Func<T, T, bool?> touch, System.Action<T, T, bool, string> send)
         {
-            var gone = new List<(T, T, bool)>();
-            foreach (var pair in last) gone.Add((pair.Key.Item1, pair.Key.Item2, pair.Value));
-            (last, now) = (now, last);
-            now.Clear();
-            return gone;
+            var all = Object.FindObjectsOfType<T>();
+            for (int i = 0; i < all.Length; i++)
+                for (int j = i + 1; j < all.Length; j++)
+                {
+                    T a = all[i], b = all[j];
+                    if (!live(a) || !live(b) || ignored.Contains((a, b)) || ignored.Contains((b, a))
+                        || ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
+                    var trigger = touch(a, b);
+                    if (trigger == null) continue;
+                    bool was = last.Remove((a, b)) | last.Remove((b, a));
+                    now[(a, b)] = trigger.Value;
+                    send(a, b, trigger.Value, was ? "Stay" : "Enter");
+                }
+            var gone = last;
+            (last, now) = (now, gone);
+            foreach (var pair in gone)
+                if (pair.Key.Item1 != null && pair.Key.Item2 != null) send(pair.Key.Item1, pair.Key.Item2, pair.Value, "Exit");
+            gone.Clear();
         }
     }
 }

@@ -11,21 +11,13 @@ namespace UnityEngine
 
         public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
 
-        static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
-        static readonly bool[,] ignoredLayers = new bool[32, 32];
         static readonly Contacts<Collider2D> contacts = new Contacts<Collider2D>();
 
-        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
-        {
-            ignored.Remove((collider1, collider2));
-            ignored.Remove((collider2, collider1));
-            if (ignore) ignored.Add((collider1, collider2));
-        }
+        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true) => contacts.Ignore(collider1, collider2, ignore);
 
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) =>
-            ignoredLayers[layer1, layer2] = ignoredLayers[layer2, layer1] = ignore;
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) => contacts.IgnoreLayers(layer1, layer2, ignore);
 
-        /// <summary>The nearest hit; a miss has a null collider (and reads as false).</summary>
+        /// <summary>The nearest hit; a miss has a null collider.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
             var hits = RaycastAll(origin, direction, distance, layerMask);
@@ -53,24 +45,18 @@ namespace UnityEngine
         {
             foreach (var body in Object.FindObjectsOfType<Rigidbody2D>())
                 if (body.gameObject.activeInHierarchy) body.Step(step);
+            contacts.Step(Live, Touch, Send);
+        }
 
-            var all = Object.FindObjectsOfType<Collider2D>();
-            for (int i = 0; i < all.Length; i++)
-                for (int j = i + 1; j < all.Length; j++)
-                {
-                    Collider2D a = all[i], b = all[j];
-                    if (!Live(a) || !Live(b) || ignored.Contains((a, b)) || ignored.Contains((b, a))
-                        || ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
-                    Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (ra == rb || (ra != null && !ra.simulated) || (rb != null && !rb.simulated)) continue;
-                    bool trigger = a.isTrigger || b.isTrigger;
-                    // A collision needs a body that is not kinematic; a trigger needs any body.
-                    if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
-                    if (!Overlap(a.bounds, b.bounds)) continue;
-                    Send(a, b, trigger, contacts.Touch(a, b, trigger));
-                }
-            foreach (var (a, b, trigger) in contacts.End())
-                if (a != null && b != null) Send(a, b, trigger, "Exit");
+        // Null when the pair does not touch, else whether it touches as triggers.
+        static bool? Touch(Collider2D a, Collider2D b)
+        {
+            Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+            if (ra == rb || (ra != null && !ra.simulated) || (rb != null && !rb.simulated)) return null;
+            bool trigger = a.isTrigger || b.isTrigger;
+            // A collision needs a body that is not kinematic; a trigger needs any body.
+            if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) return null;
+            return Overlap(a.bounds, b.bounds) ? trigger : null;
         }
 
         internal static bool Live(Collider2D c) => c != null && c.enabled && c.gameObject.activeInHierarchy;
@@ -90,9 +76,9 @@ namespace UnityEngine
             var point = new Vector2(Physics.Mid(ba.min.x, ba.max.x, bb.min.x, bb.max.x), Physics.Mid(ba.min.y, ba.max.y, bb.min.y, bb.max.y));
             var contact = new[] { new ContactPoint2D { point = point } };
             Vector2 va = Velocity(a), vb = Velocity(b);
-            a.gameObject.SendMessage("OnCollision" + stage + "2D", new Collision2D { collider = b, relativeVelocity = vb - va, contacts = contact },
+            a.gameObject.SendMessage("OnCollision" + stage + "2D", new Collision2D { gameObject = b.gameObject, relativeVelocity = vb - va, contacts = contact },
                 SendMessageOptions.DontRequireReceiver);
-            b.gameObject.SendMessage("OnCollision" + stage + "2D", new Collision2D { collider = a, relativeVelocity = va - vb, contacts = contact },
+            b.gameObject.SendMessage("OnCollision" + stage + "2D", new Collision2D { gameObject = a.gameObject, relativeVelocity = va - vb, contacts = contact },
                 SendMessageOptions.DontRequireReceiver);
         }
 

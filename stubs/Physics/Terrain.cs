@@ -2,14 +2,13 @@
 // nothing is rendered.
 namespace UnityEngine
 {
-    [System.Flags]
-    public enum TerrainRenderFlags { Heightmap = 1, Trees = 2, Details = 4, All = 7 }
+    public enum TerrainRenderFlags { All = 7 }
 
-    public enum WindZoneMode { Directional = 0, Spherical = 1 }
+    public enum WindZoneMode { }
 
     public class Terrain : Behaviour
     {
-        public enum MaterialType { BuiltInStandard = 0, BuiltInLegacyDiffuse = 1, BuiltInLegacySpecular = 2, Custom = 3 }
+        public enum MaterialType { }
 
         public TerrainData terrainData { get; set; }
         public bool allowAutoConnect { get; set; }

@@ -1,47 +1,15 @@
 // Stand-in of the Unity engine, written from the callers in src/.
 namespace UnityEngine
 {
-    public sealed class Font : Object
-    {
-    }
+    public sealed class Font : Object { }
 
-    public enum FontStyle
-    {
-        Normal,
-        Bold,
-        Italic,
-        BoldAndItalic
-    }
+    public enum FontStyle { }
 
-    public enum TextAnchor
-    {
-        UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight
-    }
+    public enum TextAnchor { }
 
-    public enum TextAlignment
-    {
-        Left,
-        Center,
-        Right
-    }
+    public enum TextAlignment { }
 
-    public enum HorizontalWrapMode
-    {
-        Wrap,
-        Overflow
-    }
+    public enum HorizontalWrapMode { }
 
-    public enum VerticalWrapMode
-    {
-        Truncate,
-        Overflow
-    }
+    public enum VerticalWrapMode { }
 }

@@ -21,25 +21,9 @@ namespace UnityEngine
         public int commandBufferCount => 0;
     }
 
-    public enum LightType
-    {
-        Spot,
-        Directional,
-        Point,
-        Area
-    }
+    public enum LightType { Point = 2 }
 
-    public enum LightShadows
-    {
-        None,
-        Hard,
-        Soft
-    }
+    public enum LightShadows { }
 
-    public enum LightRenderMode
-    {
-        Auto,
-        ForcePixel,
-        ForceVertex
-    }
+    public enum LightRenderMode { }
 }

@@ -83,13 +83,5 @@ namespace UnityEngine
         }
     }
 
-    [System.Flags]
-    public enum MaterialGlobalIlluminationFlags
-    {
-        None = 0,
-        RealtimeEmissive = 1,
-        BakedEmissive = 2,
-        AnyEmissive = 3,
-        EmissiveIsBlack = 4
-    }
+    public enum MaterialGlobalIlluminationFlags { EmissiveIsBlack = 4 }
 }

@@ -16,10 +16,5 @@ namespace UnityEngine
         public static Material skybox { get; set; }
     }
 
-    public enum FogMode
-    {
-        Linear = 1,
-        Exponential = 2,
-        ExponentialSquared = 3
-    }
+    public enum FogMode { ExponentialSquared = 3 }
 }

@@ -77,11 +77,5 @@ namespace UnityEngine
         internal override Bounds LocalShape() => localBounds;
     }
 
-    public enum SkinQuality
-    {
-        Auto = 0,
-        Bone1 = 1,
-        Bone2 = 2,
-        Bone4 = 4
-    }
+    public enum SkinQuality { }
 }

@@ -1,27 +1,9 @@
 // Stand-in of the Unity engine, written from the callers in src/.
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode
-    {
-        Off,
-        On,
-        TwoSided,
-        ShadowsOnly
-    }
+    public enum ShadowCastingMode { On = 1 }
 
-    public enum LightProbeUsage
-    {
-        Off = 0,
-        BlendProbes = 1,
-        UseProxyVolume = 2,
-        CustomProvided = 4
-    }
+    public enum LightProbeUsage { BlendProbes = 1 }
 
-    public enum ReflectionProbeUsage
-    {
-        Off,
-        BlendProbes,
-        BlendProbesAndSkybox,
-        Simple
-    }
+    public enum ReflectionProbeUsage { BlendProbes = 1 }
 }

@@ -16,23 +16,9 @@ namespace UnityEngine
         internal override Bounds LocalShape() => sprite != null ? sprite.bounds : new Bounds(Vector3.zero, Vector3.zero);
     }
 
-    public enum SpriteDrawMode
-    {
-        Simple,
-        Sliced,
-        Tiled
-    }
+    public enum SpriteDrawMode { Simple = 0, Tiled = 2 }
 
-    public enum SpriteMaskInteraction
-    {
-        None,
-        VisibleInsideMask,
-        VisibleOutsideMask
-    }
+    public enum SpriteMaskInteraction { None }
 
-    public enum SpriteTileMode
-    {
-        Continuous,
-        Adaptive
-    }
+    public enum SpriteTileMode { Continuous }
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        byte[] data;
-
         public Texture2D(int width, int height)
         {
             this.width = width;
@@ -24,13 +22,12 @@ namespace UnityEngine
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
         public int mipmapCount => 1 + (int)System.Math.Floor(System.Math.Log(System.Math.Max(1, System.Math.Max(width, height)), 2));
 
-        // Pixels are not decoded: the bytes are kept, and a PNG gives its size from the IHDR chunk.
+        // Pixels are not decoded: a PNG gives its size from the IHDR chunk.
         public bool LoadImage(byte[] bytes)
         {
             byte[] sig = { 137, 80, 78, 71, 13, 10, 26, 10 };
             if (bytes == null || bytes.Length < 24) return false;
             for (int i = 0; i < 8; i++) if (bytes[i] != sig[i]) return false;
-            data = bytes;
             width = (bytes[16] << 24) | (bytes[17] << 16) | (bytes[18] << 8) | bytes[19];
             height = (bytes[20] << 24) | (bytes[21] << 16) | (bytes[22] << 8) | bytes[23];
             format = TextureFormat.ARGB32;
@@ -40,8 +37,8 @@ namespace UnityEngine
 
     public class Texture3D : Texture
     {
-        public int depth { get; set; }
-        public TextureFormat format { get; set; } = TextureFormat.RGBA32;
+        public int depth { get; }
+        public TextureFormat format { get; } = TextureFormat.RGBA32;
     }
 
     public class RenderTexture : Texture
@@ -56,35 +53,11 @@ namespace UnityEngine
         public int volumeDepth { get; set; } = 1;
     }
 
-    public enum TextureFormat
-    {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
-    }
+    public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
 
-    public enum RenderTextureFormat
-    {
-        ARGB32 = 0,
-        Depth = 1,
-        ARGBHalf = 2,
-        Default = 7,
-        DefaultHDR = 9
-    }
+    public enum RenderTextureFormat { }
 
-    public enum FilterMode
-    {
-        Point,
-        Bilinear,
-        Trilinear
-    }
+    public enum FilterMode { Point, Bilinear }
 
-    public enum TextureWrapMode
-    {
-        Repeat,
-        Clamp,
-        Mirror,
-        MirrorOnce
-    }
+    public enum TextureWrapMode { }
 }

@@ -2,7 +2,7 @@
 // RenderMode hold their values; nothing is drawn.
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { }
 
     public sealed class Canvas : Behaviour
     {

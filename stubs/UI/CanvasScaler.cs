@@ -3,9 +3,9 @@ namespace UnityEngine.UI
 {
     public class CanvasScaler : MonoBehaviour
     {
-        public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
-        public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
-        public enum Unit { Centimeters, Millimeters, Inches, Points, Picas }
+        public enum ScaleMode { }
+        public enum ScreenMatchMode { }
+        public enum Unit { Points = 3 }
 
         public ScaleMode uiScaleMode { get; set; }
         public float referencePixelsPerUnit { get; set; } = 100f;

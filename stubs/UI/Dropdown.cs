@@ -13,12 +13,11 @@ namespace UnityEngine.UI
             public Sprite image { get; set; }
         }
 
-        public class DropdownEvent : UnityEvent<int> { }
 
         List<OptionData> m_Options = new List<OptionData>();
         int m_Value;
 
-        public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
+        public UnityEvent<int> onValueChanged { get; } = new UnityEvent<int>();
         public RectTransform template { get; set; }
         public Text captionText { get; set; }
         public Image captionImage { get; set; }

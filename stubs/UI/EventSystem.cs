@@ -45,29 +45,10 @@ namespace UnityEngine.EventSystems
 
         // Host calls ---------------------------------------------------------------------------------
 
-        public static void PointerEnter(GameObject target)
-        {
-            PointerEventData e = Pointer(0);
-            Execute<IPointerEnterHandler>(target, h => h.OnPointerEnter(e));
-        }
-
-        public static void PointerExit(GameObject target)
-        {
-            PointerEventData e = Pointer(0);
-            Execute<IPointerExitHandler>(target, h => h.OnPointerExit(e));
-        }
-
-        public static void PointerDown(GameObject target)
-        {
-            PointerEventData e = Pointer(0);
-            Execute<IPointerDownHandler>(target, h => h.OnPointerDown(e));
-        }
-
-        public static void PointerUp(GameObject target)
-        {
-            PointerEventData e = Pointer(0);
-            Execute<IPointerUpHandler>(target, h => h.OnPointerUp(e));
-        }
+        public static void PointerEnter(GameObject target) { PointerEventData e = Pointer(0); Execute<IPointerEnterHandler>(target, h => h.OnPointerEnter(e)); }
+        public static void PointerExit(GameObject target) { PointerEventData e = Pointer(0); Execute<IPointerExitHandler>(target, h => h.OnPointerExit(e)); }
+        public static void PointerDown(GameObject target) { PointerEventData e = Pointer(0); Execute<IPointerDownHandler>(target, h => h.OnPointerDown(e)); }
+        public static void PointerUp(GameObject target) { PointerEventData e = Pointer(0); Execute<IPointerUpHandler>(target, h => h.OnPointerUp(e)); }
 
         /// <summary>Press, release and click at Input.mousePosition; a click on the same object within
         /// 0.3 s of unscaled time counts as the next click of a multiple click.</summary>

@@ -4,8 +4,8 @@ namespace UnityEngine.UI
 {
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+        public enum Type { }
+        public enum FillMethod { Radial360 = 4 }
 
         Sprite m_OverrideSprite;
         float m_FillAmount = 1f;

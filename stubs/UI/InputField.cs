@@ -6,29 +6,23 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    public enum TouchScreenKeyboardType
-    {
-        Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress,
-        NintendoNetworkAccount, Social, Search
-    }
+    public enum TouchScreenKeyboardType { }
 }
 
 namespace UnityEngine.UI
 {
     public class InputField : Selectable, ISelectHandler, IDeselectHandler, ISubmitHandler
     {
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
-        public enum InputType { Standard, AutoCorrect, Password }
-        public enum CharacterValidation { None, Integer, Decimal, Alphanumeric, Name, EmailAddress }
-        public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
-        public class OnChangeEvent : UnityEvent<string> { }
-        public class SubmitEvent : UnityEvent<string> { }
+        public enum ContentType { }
+        public enum InputType { }
+        public enum CharacterValidation { }
+        public enum LineType { SingleLine }
 
         string m_Text = "";
         int m_CharacterLimit;
 
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public UnityEvent<string> onValueChanged { get; } = new UnityEvent<string>();
+        public UnityEvent<string> onEndEdit { get; } = new UnityEvent<string>();
 
         public string text
         {

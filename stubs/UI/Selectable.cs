@@ -1,12 +1,13 @@
 // Stand-in of the Unity engine, written from the callers in src/: Selectable and the values it holds
-// (ColorBlock, Navigation, SpriteState, AnimationTriggers). A press on an interactable Selectable selects it.
+// (ColorBlock, Navigation, SpriteState, AnimationTriggers), and Button, a plain Selectable. A press on an
+// interactable Selectable selects it.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
     public class Selectable : MonoBehaviour, IPointerDownHandler
     {
-        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+        public enum Transition { None, ColorTint }
 
         Navigation m_Navigation = new Navigation { mode = Navigation.Mode.Automatic };
         ColorBlock m_Colors = new ColorBlock
@@ -62,6 +63,8 @@ namespace UnityEngine.UI
         }
     }
 
+    public class Button : Selectable { }
+
     public struct ColorBlock
     {
         public Color normalColor { get; set; }
@@ -74,7 +77,7 @@ namespace UnityEngine.UI
 
     public struct Navigation
     {
-        public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
+        public enum Mode { None = 0, Automatic = 3 }
 
         public Mode mode { get; set; }
         public Selectable selectOnUp { get; set; }

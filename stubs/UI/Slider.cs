@@ -7,15 +7,14 @@ namespace UnityEngine.UI
 {
     public class Slider : Selectable
     {
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-        public class SliderEvent : UnityEvent<float> { }
+        public enum Direction { }
 
         float m_MinValue;
         float m_MaxValue = 1f;
         bool m_WholeNumbers;
         float m_Value;
 
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public UnityEvent<float> onValueChanged { get; } = new UnityEvent<float>();
         public Direction direction { get; set; }
         public RectTransform fillRect { get; set; }
         public RectTransform handleRect { get; set; }
@@ -48,14 +47,13 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable
     {
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-        public class ScrollEvent : UnityEvent<float> { }
+        public enum Direction { }
 
         float m_Value;
         float m_Size = 0.2f;
         int m_NumberOfSteps;
 
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+        public UnityEvent<float> onValueChanged { get; } = new UnityEvent<float>();
         public Direction direction { get; set; }
         public RectTransform handleRect { get; set; }
 

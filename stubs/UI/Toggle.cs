@@ -8,12 +8,11 @@ namespace UnityEngine.UI
 {
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
-        public class ToggleEvent : UnityEvent<bool> { }
 
         bool m_IsOn;
         ToggleGroup m_Group;
 
-        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public UnityEvent<bool> onValueChanged { get; } = new UnityEvent<bool>();
 
         public bool isOn
         {
@@ -21,8 +20,8 @@ namespace UnityEngine.UI
             set
             {
                 if (value == m_IsOn) return;
-                // In a group that does not allow switching off, the last toggle on stays on.
-                if (!value && m_Group != null && !m_Group.allowSwitchOff && !m_Group.AnyOtherOn(this)) return;
+                // In a group, the last toggle on stays on.
+                if (!value && m_Group != null && !m_Group.AnyOtherOn(this)) return;
                 m_IsOn = value;
                 if (value && m_Group != null) m_Group.NotifyToggleOn(this);
                 onValueChanged.Invoke(value);
@@ -54,8 +53,6 @@ namespace UnityEngine.UI
     public class ToggleGroup : MonoBehaviour
     {
         internal readonly List<Toggle> m_Toggles = new List<Toggle>();
-
-        public bool allowSwitchOff { get; set; }
 
         internal bool AnyOtherOn(Toggle toggle)
         {

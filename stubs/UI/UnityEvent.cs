@@ -1,37 +1,19 @@
-// Stand-in of the Unity engine, written from the callers in src/: UnityEvent and UnityAction.
+// Stand-in of the Unity engine, written from the callers in src/: UnityEvent<T0> and UnityAction<T0>.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase
+    public class UnityEvent<T0>
     {
-        internal readonly List<System.Delegate> m_Calls = new List<System.Delegate>();
+        readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
 
-        public void RemoveAllListeners() { m_Calls.Clear(); }
-    }
-
-    public class UnityEvent : UnityEventBase
-    {
-        public void AddListener(UnityAction call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
-
-        public void Invoke()
-        {
-            foreach (System.Delegate call in m_Calls.ToArray()) ((UnityAction)call)();
-        }
-    }
-
-    public class UnityEvent<T0> : UnityEventBase
-    {
         public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
 
         public void Invoke(T0 arg0)
         {
-            foreach (System.Delegate call in m_Calls.ToArray()) ((UnityAction<T0>)call)(arg0);
+            foreach (UnityAction<T0> call in m_Calls.ToArray()) call(arg0);
         }
     }
 }
