@@ -13,7 +13,6 @@ namespace UnityEngine
 
     public class AnimationState
     {
-        public AnimationClip clip;
         public string name;
         public float speed = 1f;
         public bool enabled;
@@ -38,7 +37,7 @@ namespace UnityEngine
             {
                 _clip = value;
                 if (value != null && _states.Find(s => s.name == value.name) == null)
-                    _states.Add(new AnimationState { clip = value, name = value.name });
+                    _states.Add(new AnimationState { name = value.name });
             }
         }
 

@@ -13,7 +13,6 @@ namespace UnityEngine.UI
             public Sprite image { get; set; }
         }
 
-
         List<OptionData> m_Options = new List<OptionData>();
         int m_Value;
 

@@ -8,7 +8,6 @@ namespace UnityEngine.UI
 {
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
-
         bool m_IsOn;
         ToggleGroup m_Group;
 
