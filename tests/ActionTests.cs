@@ -7,21 +7,6 @@ namespace GameFlow.Tests
 	/// <summary>Actions whose results rest on the measures, the hierarchy and the value kinds.</summary>
 	public class ActionTests : EventTestHost
 	{
-		private static Variable NewVariable(GameϜlow gameFlow, System.Type type)
-		{
-			Variable variable = gameFlow.AddBlock<Variable>();
-			variable.type = type;
-			return variable;
-		}
-
-		private static T Act<T>(Program program, params (string field, object value)[] fields) where T : Action
-		{
-			T action = program.AddAction<T>();
-			foreach ((string field, object value) in fields)
-				Set(action, field, value);
-			return action;
-		}
-
 		[Fact]
 		public void GetAngleMeasuresFromTheFirstObjectsDirectionTowardTheSecond()
 		{

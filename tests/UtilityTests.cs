@@ -7,13 +7,6 @@ namespace GameFlow.Tests
 	/// <summary>Issue 12: the actions resting on the small classes, enums and extensions.</summary>
 	public class UtilityTests : TestHost
 	{
-		private static Variable NewVariable(GameϜlow gameFlow, System.Type type)
-		{
-			Variable variable = gameFlow.AddBlock<Variable>();
-			variable.type = type;
-			return variable;
-		}
-
 		/// <summary>An EvaluateConditions action writing the condition's answer into a new bool variable.</summary>
 		private static Variable Ask<T>(Program program, params (string field, object value)[] fields) where T : Condition
 		{
@@ -22,14 +15,6 @@ namespace GameFlow.Tests
 			foreach ((string field, object value) in fields)
 				Set(condition, field, value);
 			return answer;
-		}
-
-		private static T Act<T>(Program program, params (string field, object value)[] fields) where T : Action
-		{
-			T action = program.AddAction<T>();
-			foreach ((string field, object value) in fields)
-				Set(action, field, value);
-			return action;
 		}
 
 		private static void AssertNear(Vector3 expected, Vector3 actual)

@@ -22,13 +22,6 @@ namespace GameFlow.Tests
 			return port;
 		}
 
-		private static Variable NewVariable(GameϜlow gameFlow, Type type)
-		{
-			Variable variable = gameFlow.AddBlock<Variable>();
-			variable.type = type;
-			return variable;
-		}
-
 		private static void Create(Program program, string url, WebRequest.Method method, Variable output, Variable data = null)
 		{
 			CreateWebRequest create = program.AddAction<CreateWebRequest>();
