@@ -62,6 +62,7 @@ namespace GameFlow
 			// With no target there is nothing to fade, so the action ends at once.
 			if (target == null)
 			{
+				_delayTimer = null;
 				Finish();
 				return;
 			}
@@ -106,6 +107,11 @@ namespace GameFlow
 
 		protected override void OnExecute()
 		{
+			// An action without a target ended in OnSetup.
+			if (_delayTimer == null)
+			{	return;
+			}
+
 			float elapsed;
 
 			// During the delay alpha stays at the start value.

@@ -99,6 +99,14 @@ namespace GameFlow
 
 			float offset = 0.0f;
 			float pathLength = path.length;
+
+			// A path of fewer than two points, or of points in one place, has nothing to follow.
+			if (pathLength <= 0.0f)
+			{
+				Finish();
+				return;
+			}
+
 			Segment segment = null;
 			MotionDirection direction = (MotionDirection)_directionVar.GetValue(_direction);
 

@@ -20,7 +20,7 @@ namespace GameFlow
 		/// </summary>
 		public static void Start()
 		{
-			if (started && !over) return;
+			if (started) return;
 			started = true;
 			over = false;
 			new GameStartEvent().DispatchToAll();
@@ -33,6 +33,7 @@ namespace GameFlow
 		{
 			if (over || !started) return;
 			over = true;
+			started = false;
 			new GameOverEvent().DispatchToAll();
 		}
 

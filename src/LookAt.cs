@@ -123,6 +123,12 @@ namespace GameFlow
                 float angleToRotate = Quaternion.Angle(_startRotation, endRotation);
                 duration = angleToRotate / VariableExt.GetValue(_speedVar, _speed);
             }
+
+            // Instant turns the whole way in the frame it runs.
+            if (_mode == Mode.Instant)
+            {
+                duration = 0;
+            }
         }
 
         protected override void OnExecute()

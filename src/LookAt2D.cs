@@ -150,6 +150,12 @@ namespace GameFlow
                 float angle = GetAngle(_startPosition, _lookPosition);
                 duration = angle / VariableExt.GetValue(_speedVar, _speed);
             }
+
+            // Instant turns the whole way in the frame it runs.
+            if (_mode == Mode.Instant)
+            {
+                duration = 0;
+            }
         }
 
         /// <summary>

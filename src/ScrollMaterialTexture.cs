@@ -30,6 +30,7 @@ namespace GameFlow
             }
 
             Texture tex = null;
+            string pName = null;
 
             switch (_target)
             {
@@ -39,7 +40,7 @@ namespace GameFlow
                     tex = mat.mainTexture;
                     break;
                 case TargetTexture.NamedTexture:
-                    string pName = _textureNameVar.GetValue(_textureName);
+                    pName = _textureNameVar.GetValue(_textureName);
 
                     // An unknown property name leaves tex null and the action stops.
                     if (mat.HasProperty(pName))
@@ -59,10 +60,16 @@ namespace GameFlow
             Vector2 offset = _offsetVar.GetValue(_offset) * _multiplierVar.GetValue(_multiplier);
             float width = tex.width;
             float height = tex.height;
-            Vector2 finalOffset = mat.mainTextureOffset + new Vector2(offset.x / width, offset.y / height);
-            // The offset is always written to mainTextureOffset, even when the size came from a
-            // named texture.
-            mat.mainTextureOffset = finalOffset;
+            Vector2 delta = new Vector2(offset.x / width, offset.y / height);
+            // The offset moves the texture whose size was read: the named one, or the main one.
+            if (pName != null)
+            {
+                mat.SetTextureOffset(pName, mat.GetTextureOffset(pName) + delta);
+            }
+            else
+            {
+                mat.mainTextureOffset = mat.mainTextureOffset + delta;
+            }
         }
 
         #region IDelegate implementation

@@ -45,7 +45,7 @@ namespace GameFlow
 
         #endregion
 
-        protected override void OnExecute()
+        protected override void OnSetup()
         {
             GameObject target = this.target;
 

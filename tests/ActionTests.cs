@@ -24,6 +24,23 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
+		public void ScrollMaterialTextureMovesTheNamedTextureOrTheMainOne()
+		{
+			Material material = new Material(Shader.Find("Standard"));
+			material.mainTexture = new Texture2D(100, 100);
+			material.SetTexture("_Detail", new Texture2D(200, 50));
+			OnStart program = NewOnStart();
+			Act<ScrollMaterialTexture>(program, ("_material", material), ("_offset", new Vector2(10, 10)));
+			Act<ScrollMaterialTexture>(program, ("_material", material), ("_target", ScrollMaterialTexture.TargetTexture.NamedTexture),
+				("_textureName", "_Detail"), ("_offset", new Vector2(10, 10)));
+
+			Start(1);
+
+			Assert.Equal(new Vector2(0.1f, 0.1f), material.mainTextureOffset);
+			Assert.Equal(new Vector2(0.05f, 0.2f), material.GetTextureOffset("_Detail"));
+		}
+
+		[Fact]
 		public void AHierarchyRangeHearsTheObjectButNotItsSiblings()
 		{
 			GameObject parent = new GameObject("Parent"), sibling = new GameObject("Sibling");

@@ -166,6 +166,25 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
+		public void SendCommandStartsTheCommandsProgramOnceAndWaitsForIt()
+		{
+			GameϜlow door = NewGameFlow("Door");
+			SetupCounter opening = door.AddBlock<SetupCounter>();
+			opening.SetEnabled(false);   // runs only when the command is sent
+			Log(opening, "door opens");
+			Set(opening.AddAction<Wait>(), "_duration", 0.2f);
+			Set(door.AddBlock<Command>(), "_program", opening);
+			OnStart runner = NewOnStart("Runner");
+			Set(Set(runner.AddAction<SendCommand>(), "_target", door.gameObject), "_commandId", "Command");
+			Log(runner, "after door");
+
+			Start(60);
+
+			Assert.Equal("door opens after door", Lines(console));
+			Assert.Equal(1, opening.executionCount);
+		}
+
+		[Fact]
 		public void AProgramBrokenMidwayFinishesOnce()
 		{
 			GameϜlow gameFlow = NewGameFlow();

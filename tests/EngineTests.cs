@@ -195,12 +195,15 @@ namespace GameFlow.Tests
 		{
 			OnStart program = NewOnStart();
 			Set(Set(program.AddAction<Rotate>(), "_toRotation", new Vector3(0, 90, 0)), "_duration", 0.5f);
-			LookAt look = program.AddAction<LookAt>();
-			Set(Set(Set(look, "_lookTargetType", LookAt.TargetType.Direction), "_lookTargetDirection", new Vector3(0, 1, 1)), "_duration", 0f);
+			LookAt look = program.AddAction<LookAt>();   // its duration stays at 1 s: Instant turns at once
+			Set(Set(Set(look, "_lookTargetType", LookAt.TargetType.Direction), "_lookTargetDirection", new Vector3(0, 1, 1)), "_mode", LookAt.Mode.Instant);
+			OnStart program2D = NewOnStart("2D");
+			Act<LookAt2D>(program2D, ("_lookTargetType", LookAt2D.TargetType.Direction), ("_lookTargetDirection", new Vector2(1, 0)), ("_mode", LookAt2D.Mode.Instant));
 
 			Start(15);
 			// Halfway through the Rotate.
 			Assert.InRange(program.transform.eulerAngles.y, 40f, 50f);
+			Near(new Vector3(0, 0, 270), program2D.transform.eulerAngles);   // forward up, turned right
 			Engine.RunFrames(20);
 			Near(new Vector3(315, 0, 0), program.transform.eulerAngles);
 		}

@@ -109,6 +109,27 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
+		public void FadesWithoutATargetAndFollowPathOnAPathWithoutLengthEndAtOnce()
+		{
+			GameϜlow gameFlow = NewGameFlow();
+			Path empty = gameFlow.AddBlock<Path>();
+			Path single = gameFlow.AddBlock<Path>();
+			single.AddPoint(new GameObject("Point").transform);
+			Variable number = NewVariable(gameFlow, typeof(int));
+			Transform follower = new GameObject("Follower").transform;
+			OnStart program = gameFlow.AddBlock<OnStart>();
+			Act<FadeIn>(program, ("_target", null));
+			Act<FadeOut>(program, ("_targetVar", number));
+			Act<FollowPath>(program, ("_path", empty), ("_follower", follower));
+			Act<FollowPath>(program, ("_path", single), ("_follower", follower), ("_mode", FollowPath.Mode.Velocity));
+			Set(program.AddAction<LogMessage>(), "_message", "after");
+
+			Start(3);
+
+			Assert.Equal("after", console.Trim());
+		}
+
+		[Fact]
 		public void RandomPositionsVectorsAndRotationsStayWithinTheirRanges()
 		{
 			GameϜlow gameFlow = NewGameFlow();
@@ -231,6 +252,7 @@ namespace GameFlow.Tests
 			program.AddAction<GameOver>();
 			program.AddAction<GameOver>();  // already over: only a warning
 			Variable over = Ask<GameCondition>(program, ("_comparison", GameCondition.Comparison.IsOver));
+			program.AddAction<StartGame>();   // a new game, with no warning
 			float pausedScale = -1;   // the time scale that the pause event comes with
 			var probe = new Probe(() => pausedScale = Time.timeScale);
 			GamePauseEvent.AddListener(probe);
@@ -249,7 +271,8 @@ namespace GameFlow.Tests
 			string[] lines = console.Split('\n').Select(l => l.Trim()).Where(l => l != "").ToArray();
 			Assert.Equal(new[] { "started", "paused", "resumed", "over" }, lines.Take(4));
 			Assert.Contains("already over", lines[4]);
-			Assert.Equal(5, lines.Length);
+			Assert.Equal("started", lines[5]);
+			Assert.Equal(6, lines.Length);
 		}
 
 		/// <summary>Runs its callback on every event it hears.</summary>
