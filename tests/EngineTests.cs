@@ -171,6 +171,56 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
+		public void SetTimePropertyCapsAFramesGameTimeAndACaptureFrameRateSetsIt()
+		{
+			OnStart program = NewOnStart();
+			Set(Set(program.AddAction<SetTimeProperty>(), "_property", SetTimeProperty.Property.MaximumDeltaTime), "_floatValue", 0.1f);
+			Set(program.AddAction<Wait>(), "_duration", 0.5f);
+			Set(program.AddAction<LogMessage>(), "_message", "capped");
+			Set(Set(program.AddAction<SetTimeProperty>(), "_property", SetTimeProperty.Property.CaptureFramerate), "_intValue", 50);
+			Set(program.AddAction<Wait>(), "_duration", 0.2f);
+			Set(program.AddAction<LogMessage>(), "_message", "captured");
+
+			Engine.Start(typeof(GameϜlow).Assembly);
+			Engine.RunFrames(3, 0.25f);   // 0.3 s of game time, not 0.75
+			Assert.Equal("", Lines(console));
+			Engine.RunFrames(3, 0.25f);
+			Assert.Equal("capped", Lines(console));
+			Engine.RunFrames(9, 0.25f);   // 0.02 s a frame
+			Assert.Equal("capped", Lines(console));
+			Engine.RunFrames(2, 0.25f);
+			Assert.Equal("capped captured", Lines(console));
+		}
+
+		[Fact]
+		public void LosingAndRegainingFocusOrPausingRunTheApplicationPrograms()
+		{
+			GameϜlow gameFlow = NewGameFlow();
+			OnApplicationFocus focus = gameFlow.AddBlock<OnApplicationFocus>();
+			Parameter focused = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
+			focused.id = "IsFocused";
+			focus.AddParameter(focused);
+			Set(focus.AddAction<LogMessage>(), "_message", "focus");
+			Set(focus.AddAction<LogMessage>(), "_messageVar", focused);
+			OnApplicationPause pause = gameFlow.AddBlock<OnApplicationPause>();
+			Parameter paused = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
+			paused.id = "IsPaused";
+			pause.AddParameter(paused);
+			Set(pause.AddAction<LogMessage>(), "_message", "pause");
+			Set(pause.AddAction<LogMessage>(), "_messageVar", paused);
+
+			Start(2);
+			Engine.Focus(false);
+			Engine.Pause(true);
+			Engine.RunFrames(2);
+			Engine.Pause(false);
+			Engine.Focus(true);
+			Engine.RunFrames(2);
+
+			Assert.Equal("focus True focus False pause True pause False focus True", Lines(console));
+		}
+
+		[Fact]
 		public void ActivatingAndDeactivatingRunTheOnActivateAndOnDeactivatePrograms()
 		{
 			var target = new GameObject("Target");

@@ -147,6 +147,26 @@ namespace GameFlow.Tests
 		}
 
 		[Fact]
+		public void AConstantForceSetByTheProgramPushesABodyWhoseMassComesFromItsDensity()
+		{
+			var body = new GameObject("Body");
+			body.AddComponent<BoxCollider>();
+			Rigidbody rigidbody = body.AddComponent<Rigidbody>();
+			rigidbody.useGravity = false;
+			ConstantForce constantForce = body.AddComponent<ConstantForce>();
+			OnStart start = NewOnStart();
+			Act<SetRigidbodyProperty>(start, ("_target", rigidbody), ("_property", SetRigidbodyProperty.Property.Density), ("_floatValue", 2f));
+			Act<SetConstantForceProperty>(start, ("_target", constantForce), ("_property", SetConstantForceProperty.Property.Force),
+				("_forceValue", new Vector3(10f, 0f, 0f)));
+
+			Start(1);
+			Engine.RunSeconds(1f);
+
+			Assert.Equal(2f, rigidbody.mass, 3);
+			Assert.Equal(5f, rigidbody.velocity.x, 1);   // 10 N on 2 kg for a second
+		}
+
+		[Fact]
 		public void GetFirstRaycastHitGivesTheNearestColliderInFrontOfTheRayOnItsLayers()
 		{
 			foreach (float z in new[] { 8f, -4f, 3f, 5f })

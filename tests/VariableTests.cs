@@ -142,11 +142,13 @@ namespace GameFlow.Tests
 			OnStart program = gameFlow.AddBlock<OnStart>();
 			Act<SetVariableValue>(program, text, "_stringValue", "${Name} has ${Board<Score>} (${Missing})");
 			Set(Act<SetVariableValue>(program, formatted, "_valueVar", pi), "_format", "0.00");
+			Set(program.AddAction<OpenURL>(), "_url", "https://example.com/?user=${Name}");
 
 			Start();
 
 			Assert.Equal("Ann has 42 (${Missing})", text.stringValue);
 			Assert.Equal("3.14", formatted.stringValue);
+			Assert.Equal("https://example.com/?user=Ann", Engine.openedURL);
 		}
 
 		[Fact]
@@ -157,12 +159,14 @@ namespace GameFlow.Tests
 			text.SetValue("");
 			OnUpdate program = gameFlow.AddBlock<OnUpdate>();
 			Act<SetVariableValue>(program, text, "_stringValue", "frame ${Built-in<Frame>}");
+			Engine.SetScreenSize(800, 600);
 
 			Start(5);
 
 			Assert.Equal(5, Builtin.frame);
 			Assert.Equal("frame 4", text.stringValue);   // the frame is counted after the Update
 			Assert.Equal(1f / 60f, Builtin.deltaTime, 5);
+			Assert.Equal(new Vector2(400, 300), Builtin.screenCenter);
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace UnityEngine
         // Sends OnApplicationQuit to every object; the host decides when to stop running frames.
         public static void Quit() { Engine.SendToAll("OnApplicationQuit", null); }
 
-        public static void OpenURL(string url) { }
+        public static void OpenURL(string url) { Engine.openedURL = url; }
     }
 
     public struct Resolution
@@ -55,8 +55,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 1920; } }
-        public static int height { get { return 1080; } }
+        public static int width { get; internal set; } = 1920;
+        public static int height { get; internal set; } = 1080;
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
     }
 

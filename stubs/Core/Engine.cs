@@ -115,6 +115,17 @@ namespace UnityEngine
             RunFrames((int)Math.Ceiling(seconds / deltaTime - 1e-4), deltaTime);
         }
 
+        // The player leaving or coming back to the window, or the device sleeping and waking: each sends its
+        // message to every active object, as the start does.
+        public static void Focus(bool focus) { SendToAll("OnApplicationFocus", focus); }
+        public static void Pause(bool pause) { SendToAll("OnApplicationPause", pause); }
+
+        // The last address that Application.OpenURL was given.
+        public static string openedURL { get; internal set; }
+
+        // The size of the screen that Screen reports, 1920 x 1080 until the host sets another.
+        public static void SetScreenSize(int width, int height) { Screen.width = width; Screen.height = height; }
+
         // A scene that the host can load; its build index is the order of registration.
         public static void RegisterScene(string name, Action build) { SceneManager.Register(name, build); }
 
@@ -143,6 +154,8 @@ namespace UnityEngine
             Time.Reset();
             Input.ResetState();
             PlayerPrefs.Clear(false);
+            SetScreenSize(1920, 1080);
+            openedURL = null;
             frameIndex = 0;
             inFrame = _startupMessages = false;
             _destroyed = 0;

@@ -22,10 +22,13 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
         public static int renderedFrameCount { get { return frameCount; } }
 
+        // With a capture frame rate a frame lasts 1/rate whatever the host's step; game time advances by
+        // at most maximumDeltaTime a frame.
         internal static void Advance(float dt)
         {
+            if (captureFramerate > 0) dt = 1f / captureFramerate;
             _unscaledDeltaTime = dt;
-            _deltaTime = dt * _timeScale;
+            _deltaTime = System.Math.Min(dt, maximumDeltaTime) * _timeScale;
             _smoothDeltaTime = frameCount == 0 ? _deltaTime : _smoothDeltaTime + (_deltaTime - _smoothDeltaTime) * 0.2f;
             unscaledTimeD += dt;
             timeD += _deltaTime;

@@ -1,5 +1,5 @@
-// Stand-in of the Unity engine, written from the callers in src/: the 2D effectors and constant forces keep their
-// settings; they do not push the bodies.
+// Stand-in of the Unity engine, written from the callers in src/: the 2D effectors keep their settings and do not
+// push the bodies; an enabled constant force pushes the body on its object at each physics step.
 namespace UnityEngine
 {
     public class Effector2D : Behaviour
@@ -55,6 +55,16 @@ namespace UnityEngine
         public Vector3 relativeForce { get; set; }
         public Vector3 torque { get; set; }
         public Vector3 relativeTorque { get; set; }
+
+        internal static void Push(Rigidbody body)
+        {
+            var c = body.GetComponent<ConstantForce>();
+            if (c == null || !c.enabled) return;
+            body.AddForce(c.force);
+            body.AddRelativeForce(c.relativeForce);
+            body.AddTorque(c.torque);
+            body.AddRelativeTorque(c.relativeTorque);
+        }
     }
 
     public class ConstantForce2D : Behaviour
@@ -62,5 +72,14 @@ namespace UnityEngine
         public Vector2 force { get; set; }
         public Vector2 relativeForce { get; set; }
         public float torque { get; set; }
+
+        internal static void Push(Rigidbody2D body)
+        {
+            var c = body.GetComponent<ConstantForce2D>();
+            if (c == null || !c.enabled) return;
+            body.AddForce(c.force);
+            body.AddRelativeForce(c.relativeForce);
+            body.AddTorque(c.torque);
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
         public static void Simulate(float step)
         {
             foreach (var body in Object.FindObjectsOfType<Rigidbody>())
-                if (body.gameObject.activeInHierarchy) body.Step(step);
+                if (body.gameObject.activeInHierarchy) { ConstantForce.Push(body); body.Step(step); }
             contacts.Step(Live, Touch, Send);
         }
 

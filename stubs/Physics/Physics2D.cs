@@ -44,7 +44,7 @@ namespace UnityEngine
         public static void Simulate(float step)
         {
             foreach (var body in Object.FindObjectsOfType<Rigidbody2D>())
-                if (body.gameObject.activeInHierarchy) body.Step(step);
+                if (body.gameObject.activeInHierarchy) { ConstantForce2D.Push(body); body.Step(step); }
             contacts.Step(Live, Touch, Send);
         }
 

@@ -38,8 +38,19 @@ namespace UnityEngine
         public void WakeUp() => _sleeping = false;
         public bool IsSleeping() => _sleeping;
 
-        // Plain: the mass is left as it is.
-        public void SetDensity(float density) { }
+        // The mass is the density times the volume of the colliders on the body, each taken as its world box
+        // (a sphere as the ball in it); with no collider the mass is left as it is.
+        public void SetDensity(float density)
+        {
+            float volume = 0f;
+            foreach (var c in Object.FindObjectsOfType<Collider>())
+                if (c.attachedRigidbody == this)
+                {
+                    var size = c.bounds.size;
+                    volume += size.x * size.y * size.z * (c is SphereCollider ? Mathf.PI / 6f : 1f);
+                }
+            if (volume > 0f) mass = density * volume;
+        }
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
