@@ -196,18 +196,18 @@ namespace GameFlow.Tests
 		public void LosingAndRegainingFocusOrPausingRunTheApplicationPrograms()
 		{
 			GameϜlow gameFlow = NewGameFlow();
-			OnApplicationFocus focus = gameFlow.AddBlock<OnApplicationFocus>();
-			Parameter focused = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
-			focused.id = "IsFocused";
-			focus.AddParameter(focused);
-			Set(focus.AddAction<LogMessage>(), "_message", "focus");
-			Set(focus.AddAction<LogMessage>(), "_messageVar", focused);
-			OnApplicationPause pause = gameFlow.AddBlock<OnApplicationPause>();
-			Parameter paused = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
-			paused.id = "IsPaused";
-			pause.AddParameter(paused);
-			Set(pause.AddAction<LogMessage>(), "_message", "pause");
-			Set(pause.AddAction<LogMessage>(), "_messageVar", paused);
+			// Each program prints its name, then its parameter's value.
+			void Listen<T>(string name, string parameterId) where T : EventProgram
+			{
+				T program = gameFlow.AddBlock<T>();
+				Parameter parameter = BlockFactory.CreateBlock<Parameter>(gameFlow.gameObject);
+				parameter.id = parameterId;
+				program.AddParameter(parameter);
+				Set(program.AddAction<LogMessage>(), "_message", name);
+				Set(program.AddAction<LogMessage>(), "_messageVar", parameter);
+			}
+			Listen<OnApplicationFocus>("focus", "IsFocused");
+			Listen<OnApplicationPause>("pause", "IsPaused");
 
 			Start(2);
 			Engine.Focus(false);
