@@ -25,10 +25,9 @@ namespace GameFlow
 
         void Awake()
         {
-            // Stays enabled if any lifecycle event is wanted; the init flag alone cannot keep it
-            // enabled when it started disabled.
-            enabled = (enabled && _applicationInitEnabled) || _applicationFocusEnabled ||
-                      _applicationPauseEnabled || _applicationQuitEnabled;
+            // Stays enabled only if it was enabled and any lifecycle event is wanted.
+            enabled = enabled && (_applicationInitEnabled || _applicationFocusEnabled ||
+                      _applicationPauseEnabled || _applicationQuitEnabled);
         }
 
         void OnApplicationFocus(bool focusStatus)
@@ -42,17 +41,20 @@ namespace GameFlow
         
         void OnApplicationPause(bool pauseStatus)
         {
-            if (enabled && _applicationPauseEnabled)
+            if (enabled)
             {
                 // The first unpause is treated as application start and replaces the pause event;
                 // pause events dispatch only after that.
                 if (pauseStatus == false && _initialized == false)
                 {
-                    // Depends on the pause flag: with pause events disabled, the init event never
+                    // Depends on the init flag: with init events disabled, the init event never
                     // fires.
-                    FireApplicationInit();
+                    if (_applicationInitEnabled)
+                        FireApplicationInit();
+                    else
+                        _initialized = true;
                 }
-                else 
+                else if (_applicationPauseEnabled)
                 {
                     var evt = new ApplicationPauseEvent(pauseStatus);
                     evt.DispatchToAll();
