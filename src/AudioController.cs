@@ -191,9 +191,19 @@ namespace GameFlow
 
             audioSource.mute = fxMute;
             audioSource.loop = loop;
-            // PlayOneShot overlaps clips on one source, so earlier FX on this slot are not cut
-            // off.
-            audioSource.PlayOneShot(audioClip, ClampVolume(volume));
+            if (loop)
+            {
+                audioSource.clip = audioClip;
+                audioSource.volume = ClampVolume(volume);
+                audioSource.Play();
+            }
+            else
+            {
+                audioSource.volume = 1f;
+                // PlayOneShot overlaps clips on one source, so earlier FX on this slot are not cut
+                // off.
+                audioSource.PlayOneShot(audioClip, ClampVolume(volume));
+            }
         }
 
         public void PlayFXAtSource(AudioSource audioSource, float volume = 1f, bool loop = false)
@@ -234,6 +244,7 @@ namespace GameFlow
             else
             {
                 _mainMusic = null;
+                _fadingEnabled = false;
                 // Without fading, every other music source stops at once.
                 StopMusicSources();
                 audioSource.volume = ClampVolume(volume);
