@@ -29,9 +29,9 @@ namespace GameFlow
 
         void Awake()
         {
-            // Stays enabled if any collision event is wanted; the enter flag alone cannot keep it
+            // Stays enabled if any collision event is wanted; no flag can make it
             // enabled when it started disabled.
-            enabled = (enabled && _collisionEnterEnabled) || _collisionExitEnabled || _collisionStayEnabled;
+            enabled = enabled && (_collisionEnterEnabled || _collisionExitEnabled || _collisionStayEnabled);
         }
 
         public override void AddListener(IEventListener listener, Type eventType)
