@@ -30,7 +30,7 @@ namespace GameFlow
         void Awake()
         {
             // Stays enabled if exit or stay events are wanted even when enter is off.
-            enabled = (enabled && _collisionEnterEnabled) || _collisionExitEnabled || _collisionStayEnabled;
+            enabled = enabled && (_collisionEnterEnabled || _collisionExitEnabled || _collisionStayEnabled);
         }
 
         /// <summary>
