@@ -39,6 +39,10 @@ namespace GameFlow
 				return defaultResult;
 			
 			int index = 0;
+			while (index < conditions.Count && conditions[index] == null)
+				index++;
+			if (index == conditions.Count)
+				return defaultResult;
 			var evaluation = conditions[index]._Evaluate();
 			var connective = conditions[index].connective;
 			
@@ -48,6 +52,8 @@ namespace GameFlow
 			// C gives (A || B) && C. && and || short-circuit, so later conditions may not run.
 			for (int i = index; i < conditions.Count; i++)
 			{
+				if (conditions[i] == null)
+					continue;
 				switch (connective)
 				{
 					case Connective.And:
