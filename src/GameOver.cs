@@ -20,14 +20,15 @@ namespace GameFlow {
             .Add("es", "Ignorando accion 'Game Over': El juego aún no ha sido iniciado.");
 
         /// <summary>
-        /// The warnings are only informational; Game.Finish is called in every case.
+        /// Game.Finish is called only when the game is started and not yet over.
         /// </summary>
         protected override void OnExecute() {
             if (Game.over)
                 Log.Warning(alreadyOver, gameObject);
             else if (!Game.started)
                 Log.Warning(nonStarted, gameObject);
-            Game.Finish();
+            else
+                Game.Finish();
         }
     }
 }
