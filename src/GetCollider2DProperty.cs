@@ -173,6 +173,14 @@ namespace GameFlow
                     _output.SetValue(collider.shapeCount);
                     break;
                     
+                case BoxProperty.Density:
+                    _output.SetValue(collider.density);
+                    break;
+
+                case BoxProperty.UsedByEffector:
+                    _output.SetToggleValue(collider.usedByEffector);
+                    break;
+
                 case BoxProperty.SharedMaterial:
                     _output.SetValue(collider.sharedMaterial);
                     break;
@@ -216,6 +224,14 @@ namespace GameFlow
                     _output.SetValue(collider.shapeCount);
                     break;
                     
+                case CircleProperty.Density:
+                    _output.SetValue(collider.density);
+                    break;
+
+                case CircleProperty.UsedByEffector:
+                    _output.SetToggleValue(collider.usedByEffector);
+                    break;
+
                 case CircleProperty.SharedMaterial:
                     _output.SetValue(collider.sharedMaterial);
                     break;
@@ -259,6 +275,14 @@ namespace GameFlow
                     _output.SetValue(collider.shapeCount);
                     break;
                     
+                case EdgeProperty.Density:
+                    _output.SetValue(collider.density);
+                    break;
+
+                case EdgeProperty.UsedByEffector:
+                    _output.SetToggleValue(collider.usedByEffector);
+                    break;
+
                 case EdgeProperty.SharedMaterial:
                     _output.SetValue(collider.sharedMaterial);
                     break;
@@ -304,6 +328,14 @@ namespace GameFlow
 
                 case PolygonProperty.ShapeCount:
                     _output.SetValue(collider.shapeCount);
+                    break;
+
+                case PolygonProperty.Density:
+                    _output.SetValue(collider.density);
+                    break;
+
+                case PolygonProperty.UsedByEffector:
+                    _output.SetToggleValue(collider.usedByEffector);
                     break;
 
                 case PolygonProperty.SharedMaterial:

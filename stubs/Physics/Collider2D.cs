@@ -6,6 +6,7 @@ namespace UnityEngine
     {
         public bool isTrigger { get; set; }
         public bool usedByEffector { get; set; }
+        public float density { get; set; } = 1f;
         public Vector2 offset { get; set; }
         public PhysicsMaterial2D sharedMaterial { get; set; }
         public int shapeCount => 1;
