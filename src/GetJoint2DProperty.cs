@@ -503,7 +503,7 @@ namespace GameFlow {
 					_output.SetValue(wheelJoingSrc.anchor);
 					break;
 				case WheelJointProperty.AutoConfigureConnectedAnchor:
-					_output.SetValue(wheelJoingSrc.autoConfigureConnectedAnchor);
+					_output.SetToggleValue(wheelJoingSrc.autoConfigureConnectedAnchor);
 					break;
 				case WheelJointProperty.ConnectedAnchor:
 					_output.SetValue(wheelJoingSrc.connectedAnchor);
