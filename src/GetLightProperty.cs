@@ -67,6 +67,12 @@ namespace GameFlow
 					Log.Warning("Property 'Is Baked' is obsolete. (Get Light Property)", gameObject);
 					break;
 
+				case Property.AreaSize:
+#if UNITY_EDITOR
+					_output.SetValue(light.areaSize);
+#endif
+					break;
+
 				case Property.BounceIntensity:
 					_output.SetValue(light.bounceIntensity);
 					break;
