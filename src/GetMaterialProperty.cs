@@ -47,12 +47,8 @@ namespace GameFlow
 
 		protected override void OnExecute()
 		{
-			// A directly assigned material wins. The variable is read only when _source is null.
-			Material m = _source;
-			if(m == null)
-			{
-				m = _sourceVar.GetValue(_source) as Material;
-			}
+			// The bound variable overrides the directly assigned material.
+			Material m = _sourceVar.GetValue(_source) as Material;
 
 			if(m == null)
 			{
