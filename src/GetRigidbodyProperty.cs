@@ -20,14 +20,8 @@ namespace GameFlow
 
 		protected override void OnExecute()
 		{
-			// A serialized _source takes precedence; the variable is consulted only when _source
-			// is null, the reverse of the other actions.
-			var rigidbody = _source;
-
-			if (rigidbody == null)
-			{
-				rigidbody = _sourceVar.GetComponent<Rigidbody>(_source);
-			}
+			// A bound variable takes precedence; the serialized _source is used as its default.
+			var rigidbody = _sourceVar.GetComponent<Rigidbody>(_source);
 
 			if (rigidbody == null)
 			{
