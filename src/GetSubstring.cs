@@ -37,11 +37,15 @@ namespace GameFlow
                 return;
             }
             int start = _startVar.GetValue(_start);
-            // Only negatives are clamped; a start or start plus length past the end still makes
-            // Substring throw.
+            string text = _variable.GetValue("");
+            // Start and length are clamped to the bounds of the text.
             if (start < 0)
             {
                 start = 0;
+            }
+            if (start > text.Length)
+            {
+                start = text.Length;
             }
             switch (_mode)
             {
@@ -51,10 +55,14 @@ namespace GameFlow
                     {
                         length = 0;
                     }
-                    _output.SetValue(_variable.GetValue("").Substring(start, length));
+                    if (length > text.Length - start)
+                    {
+                        length = text.Length - start;
+                    }
+                    _output.SetValue(text.Substring(start, length));
                     break;
                 case Mode.ToEnd:
-                    _output.SetValue(_variable.GetValue("").Substring(start));
+                    _output.SetValue(text.Substring(start));
                     break;
             }
         }
