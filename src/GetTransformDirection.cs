@@ -69,14 +69,10 @@ namespace GameFlow
             if (_output == null)
                 return;
 
-            // A set _target always wins; _targetVar is consulted only when _target is null.
-            var target = _target;
+            // _targetVar is read first; _target is used when no variable is set.
+            var target = _targetVar.GetComponent<Transform>(_target);
             if (target == null)
-            {
-                target = _targetVar.GetComponent<Transform>(_target);
-                if (target == null)
-                    return;
-            }
+                return;
             
             // The direction comes from _valueVar, with _vector3Value passed alongside.
             var vector = _valueVar.GetValue(_vector3Value);
