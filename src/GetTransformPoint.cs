@@ -69,11 +69,11 @@ namespace GameFlow
             if (_output == null)
                 return;
 
-            // A set _target always wins; _targetVar is consulted only when _target is null.
-            var target = _target;
+            // A set _targetVar wins; _target is used when the variable gives no Transform.
+            var target = _targetVar.GetComponent<Transform>(_target);
             if (target == null)
             {
-                target = _targetVar.GetComponent<Transform>(_target);
+                target = _target;
                 if (target == null)
                     return;
             }
