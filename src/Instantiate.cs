@@ -114,7 +114,10 @@ namespace GameFlow
             if(prefab != null)
             {
                 // The copy is parented like the prefab and keeps its world placement.
+                bool prefabActive = prefab.activeSelf;
+                prefab.SetActive(false);
                 instance = UnityEngine.Object.Instantiate<GameObject>(prefab, prefab.transform.parent, true);
+                prefab.SetActive(prefabActive);
 
                 if(instance != null)
                 {
