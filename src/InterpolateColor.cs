@@ -52,6 +52,9 @@ namespace GameFlow
                 return;
             }
 
+            _material = null;
+            _text = null;
+            _image = null;
             Renderer renderer = target.GetComponent<Renderer>();
             if(renderer != null)
             {
