@@ -199,7 +199,7 @@ namespace GameFlow
 			
 			// The typed lists are indexed per parameter, so every list must hold at least as many
 			// entries as there are parameters.
-			for (int i = 0; i < _parameters.Count; i++) {
+			for (int i = 0; _strings.Count > 0 && i < _parameters.Count; i++) {
 				switch (_paramDataTypes [i])
 				{
 				case DataType.String:
