@@ -54,10 +54,10 @@ namespace GameFlow
 			case Specifier.Index:
 				int sceneIndex = _sceneVar.GetValue (_scene);
 				
-				// A negative index counts back from the number of loaded scenes, so -1 with 3
-				// loaded scenes gives 2.
+				// A negative index counts back from the number of scenes in build settings, so -1 with 3
+				// scenes gives 2.
 				if (sceneIndex < 0) {
-					sceneIndex = SceneManager.sceneCount + sceneIndex;
+					sceneIndex = SceneManager.sceneCountInBuildSettings + sceneIndex;
 				}
 				
 				if (_asynchronous) {
