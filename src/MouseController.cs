@@ -40,8 +40,8 @@ namespace GameFlow
         void Awake()
         {
             // Stays enabled if any mouse event other than down is wanted, even when down is off.
-            enabled = (enabled && _mouseDownEnabled) || _mouseDragEnabled || _mouseEnterEnabled
-                      || _mouseExitEnabled || _mouseOverEnabled || _mouseUpEnabled;
+            enabled = enabled && (_mouseDownEnabled || _mouseDragEnabled || _mouseEnterEnabled
+                      || _mouseExitEnabled || _mouseOverEnabled || _mouseUpEnabled);
         }
 
         public override void AddListener(IEventListener listener, Type eventType)
