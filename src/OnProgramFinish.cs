@@ -141,8 +141,8 @@ void OnTransformChildrenChanged()
 	if (listeningRange == EventListeningRange.GameObjectHierarchy) {
 		UnsubscribeFrom(_programs, typeof(ProgramFinishEvent));
 		// In this range listeningTarget is not null-checked, unlike in RegisterAsListener.
-		_programs = SubscribeTo(listeningTarget.GetComponentsInChildren<Program>(true));
-		SubscribeTo(_programs);
+		_programs = listeningTarget.GetComponentsInChildren<Program>(true);
+		_programs = SubscribeTo(_programs);
 	}
 }
 
