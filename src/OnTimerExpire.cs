@@ -153,8 +153,8 @@ void OnTransformChildrenChanged()
 	if (listeningRange == EventListeningRange.GameObjectHierarchy) {
 		UnsubscribeFrom(_timers, typeof(TimerExpireEvent));
 		// In this range listeningTarget is not null-checked, unlike in RegisterAsListener.
-		_timers = SubscribeTo(listeningTarget.GetComponentsInChildren<Timer>(true));
-		SubscribeTo(_timers);
+		_timers = listeningTarget.GetComponentsInChildren<Timer>(true);
+		_timers = SubscribeTo(_timers);
 	}
 }
 
