@@ -47,17 +47,17 @@ namespace GameFlow {
 
 		public PathType pathType {
 			get { return _pathType; }
-			set { _pathType = value; }
+			set { _pathType = value; _needsUpdate = true; }
 		}
 		
 		public int subdivisions {
 			get { return _subdivisions; }
-			set { _subdivisions = value; }
+			set { _subdivisions = value; _needsUpdate = true; }
 		}
 
 		public bool closed {
 			get { return _closed; }
-			set { _closed = value; }
+			set { _closed = value; _needsUpdate = true; }
 		}
 
 		public Color color {
@@ -404,6 +404,7 @@ namespace GameFlow {
 		public void AddPoint( Transform t )
 		{
 			AddValue( t );
+			SetDirty();
 		}
 		
 		public override string GetTypeForSelectors()
