@@ -93,9 +93,9 @@ namespace GameFlow
 
             if (this.relative)
             {
-                // Relative mode adds the random rotation onto the current one in local space
+                // Relative mode adds the random rotation onto the current one in the chosen space
                 // instead of replacing it.
-                _endRotation = _t1.rotation * target;
+                _endRotation = this.space == Space.World ? target * _t1.rotation : _t1.rotation * target;
             }
             else
             {
