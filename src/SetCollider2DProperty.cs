@@ -103,13 +103,9 @@ namespace GameFlow
 
         protected override void OnExecute()
         {
-            // Unlike the character controller action, the inspector target wins here; the variable
-            // is only read when no target was assigned.
-            Collider2D target = _target;
-            if (target == null)
-			{
-                target = _targetVar.GetComponent<Collider2D>(_target);
-            }
+            // As in the other actions, a linked variable overrides the inspector target, which is
+            // used when no variable is set.
+            Collider2D target = _targetVar.GetComponent<Collider2D>(_target);
 			if (target == null)
 			{
                 return;
