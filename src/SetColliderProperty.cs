@@ -144,13 +144,9 @@ namespace GameFlow
 								
 		protected override void OnExecute()
 		{
-			// The inspector target takes precedence; the variable is only consulted when no target
-			// was assigned.
-			Collider target = _target;
-			if( target == null )
-			{
-                target = _targetVar.GetComponent<Collider>(_target);
-            }
+			// The variable takes precedence; the inspector target is only used when no variable
+			// is set.
+			Collider target = _targetVar.GetComponent<Collider>(_target);
 			if( target == null )
 			{
                 return;
