@@ -260,13 +260,8 @@ namespace GameFlow
         /// </summary>
         protected override void OnExecute()
         {
-            var joint = _target;
-            // The editor field wins. The variable is consulted only when no joint was assigned
-            // directly, and _target is passed to it as the fallback.
-            if (joint == null)
-            {
-                joint = _targetVar.GetComponent<Joint2D>(_target);
-            }
+            var joint = _targetVar.GetComponent<Joint2D>(_target);
+            // The variable wins, and _target is passed to it as the fallback.
             // With no joint from either source, the action silently does nothing. No error is
             // raised.
             if (joint == null)
