@@ -43,12 +43,8 @@ namespace GameFlow {
     }
 
     protected override void OnExecute() {
-      // The serialized Path is used first; the variable is consulted only when no Path is
-      // assigned.
-      Path path = _target;
-      if (path == null) {
-        path = _targetVar.GetComponent<Path>(_target);
-      }
+      // The variable's Path is used first; the serialized Path is the fallback.
+      Path path = _targetVar.GetComponent<Path>(_target);
       if (path == null) return;
       switch (_property) {
         case Property.PathType:
