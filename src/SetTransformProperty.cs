@@ -56,15 +56,11 @@ namespace GameFlow
 
 		protected override void OnExecute()
 		{
-			// The fixed Transform wins; the variable is consulted only when no Transform is
-			// assigned.
-			var t = _target;
+			// The target variable wins; the fixed Transform is used only when no variable is
+			// set.
+			var t = _targetVar.GetComponent(_target);
 			if (t == null)
-			{
-				t = _targetVar.GetComponent(_target);
-				if (t == null)
-					return;
-			}
+				return;
 
 			switch (_property)
 			{
