@@ -17,12 +17,13 @@ namespace GameFlow
 		}
 
 		/// <summary>
-		/// Game.Start runs even when the game has already started; the warning only reports it.
+		/// Game.Start is not run again when the game has already started; a warning is logged instead.
 		/// </summary>
 		protected override void OnExecute()
 		{
 			if (Game.started) {
 				Log.Warning(alreadyStarted, gameObject);
+				return;
 			}
 			Game.Start();
 		}
