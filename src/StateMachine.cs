@@ -182,6 +182,7 @@ namespace GameFlow
     {
       // Restarts from the first state; with no states the machine stays idle.
       _currentState = _states.Count > 0 ? _states[0] : null;
+      _lastState = null;
       
       // Execute from inspector controls.
       enabledInEditor = true;
