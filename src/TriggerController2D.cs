@@ -37,9 +37,9 @@ namespace GameFlow
 
         void Awake()
         {
-            // && binds before ||, so this stays enabled whenever exit or stay is on, even if it
-            // was disabled; only the enter flag depends on the current enabled state.
-            enabled = (enabled && _triggerEnterEnabled || _triggerExitEnabled || _triggerStayEnabled);
+            // Stays enabled only if it was already enabled and at least one of the enter, exit
+            // or stay flags is on.
+            enabled = (enabled && (_triggerEnterEnabled || _triggerExitEnabled || _triggerStayEnabled));
         }
 
 	    public override void AddListener(IEventListener listener, System.Type eventType)
