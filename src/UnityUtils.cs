@@ -3,7 +3,7 @@ namespace GameFlow {
 
 	public static class UnityUtils {
 		/// <summary>
-		/// Engine version in the form major*1000 + minor*100 + fix, comparable to the constants
+		/// Engine version in the form major*1000000 + minor*1000 + fix, comparable to the constants
 		/// below.
 		/// </summary>
 		public static int versionInt = VersionUtils.VersionStringToInt(Application.unityVersion);

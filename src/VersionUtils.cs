@@ -24,9 +24,9 @@ namespace GameFlow {
     }
 
     public static int VersionNumbersToInt(int major, int minor, int fix) {
-      // Example: 2018.1.5 gives 2018000 + 100 + 5 = 2018105. A minor above 9 or a fix above 99 can
+      // Example: 2018.1.5 gives 2018000000 + 1000 + 5 = 2018001005. A minor or a fix above 999 can
       // run into the next field.
-      int old = (major * 1000) + (minor * 100) + fix;
+      int old = (major * 1000000) + (minor * 1000) + fix;
       return old;
     }
 
