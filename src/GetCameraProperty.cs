@@ -61,18 +61,15 @@ namespace GameFlow
 
         protected override void OnReset()
         {
-            // Defaults to the scene's main camera. This is null if no camera is tagged as main,
-            // and OnExecute then falls back to _sourceVar.
+            // Defaults to the scene's main camera. This is null if no camera is tagged as main.
             _source = Camera.main;
         }
 
         protected override void OnExecute()
         {
-            // The directly assigned camera takes priority. The variable is consulted only when the
-            // field is empty.
-            Camera camera = _source;
-            if(camera == null)
-                camera = _sourceVar.GetComponent<Camera>(_source);
+            // The variable takes priority; the directly assigned camera is used when no variable
+            // is set.
+            Camera camera = _sourceVar.GetComponent<Camera>(_source);
 
             // Without a camera, the output keeps whatever value it already had.
             if(camera == null)

@@ -131,11 +131,9 @@ namespace GameFlow
 
         protected override void OnExecute()
         {
-            // The directly assigned collider takes priority, and the variable is consulted only
-            // when it is empty.
-            Collider2D collider = _source;
-            if(collider == null)
-                collider = _sourceVar.GetComponent<Collider2D>(_source);
+            // The variable takes priority, and the directly assigned collider is used when no
+            // variable is set.
+            Collider2D collider = _sourceVar.GetComponent<Collider2D>(_source);
 
             // Without a collider, the output keeps its previous value.
             if(collider == null)

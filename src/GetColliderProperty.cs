@@ -127,7 +127,7 @@ namespace GameFlow
 		}
 		
 		/// <summary>
-		/// A directly assigned collider takes precedence over the variable.
+		/// A directly assigned collider is used when no variable is set.
 		/// </summary>
 		[SerializeField]
 		private Collider _source;
@@ -161,12 +161,8 @@ namespace GameFlow
 		
 		protected override void OnExecute()
 		{
-			Collider col = _source;
-			
-			// The variable is consulted only when no collider is assigned directly; _source is
-			// passed as its fallback.
-			if (col == null)
-				col = _sourceVar.GetComponent<Collider>(_source);
+			// The variable takes priority; _source is passed as its fallback.
+			Collider col = _sourceVar.GetComponent<Collider>(_source);
 				
 			// Nothing is written when no collider is found, so the output keeps its previous
 			// value.

@@ -54,12 +54,9 @@ namespace GameFlow {
 
 		/// <inheritdoc/>
 		protected override void OnExecute() {
-			// A joint assigned directly takes priority, and the variable is consulted only when no
-			// joint is assigned.
-			var source = _source;
-			if (source == null) {
-				source = _sourceVar.GetComponent<Joint2D>(_source);
-			}
+			// The variable takes priority, and the joint assigned directly is used when no
+			// variable is set.
+			var source = _sourceVar.GetComponent<Joint2D>(_source);
 
 			// Unity's overloaded equality also treats a destroyed component as null, so a joint
 			// destroyed since it was assigned ends here too. In that case the output variable

@@ -30,13 +30,9 @@ namespace GameFlow
             {
                 return;
             }
-            // The serialized field is tried first, and the variable is consulted only when the
-            // field is empty. This order is the reverse of most blocks here.
-            Path path = _target;
-            if (path == null)
-            {
-                path = _targetVar.GetComponent<Path>(_target);
-            }
+            // As in most blocks here, the variable is tried first, with the serialized field as
+            // its fallback.
+            Path path = _targetVar.GetComponent<Path>(_target);
             if (path == null)
             {
                 return;

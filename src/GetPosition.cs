@@ -19,12 +19,8 @@ namespace GameFlow
             {
                 return;
             }
-            // The field takes precedence, and the variable is used only when the field is empty.
-            Transform t = _target;
-            if (t == null)
-            {
-                t = _targetVar.GetComponent<Transform>(_target);
-            }
+            // The variable takes precedence, and the field is used when no variable is set.
+            Transform t = _targetVar.GetComponent<Transform>(_target);
             // When no Transform is found, the previous output is kept.
             if (t != null)
             {

@@ -19,12 +19,8 @@ namespace GameFlow
             {
                 return;
             }
-            // The field takes precedence, and the variable is used only when the field is empty.
-            Transform t = _source;
-            if (t == null)
-            {
-                t = _sourceVar.GetComponent<Transform>(_source);
-            }
+            // The variable takes precedence, and the field is used when no variable is set.
+            Transform t = _sourceVar.GetComponent<Transform>(_source);
             if (t != null)
             {
                 // The Vector2 cast discards z, so (1,2,5) becomes (1,2).

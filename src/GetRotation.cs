@@ -19,10 +19,7 @@ namespace GameFlow {
 				return;
 			}
 
-			Transform t = _target;
-			if (t == null) {
-				t = _targetVar.GetComponent<Transform>(_target);
-			}
+			Transform t = _targetVar.GetComponent<Transform>(_target);
 
 			if (t != null) {
 				// Euler angles come from the world rotation, each in the range 0 to 360.

@@ -18,12 +18,9 @@ namespace GameFlow {
 				return;
 			}
 
-			Transform t = _source;
-			// The serialized transform takes priority, and the variable is read only when it is
-			// empty.
-			if (t == null) {
-				t = _sourceVar.GetComponent<Transform>(_source);
-			}
+			// The variable takes priority, and the serialized transform is used when no variable
+			// is set.
+			Transform t = _sourceVar.GetComponent<Transform>(_source);
 
 			if (t != null) {
 				_output.SetValue(t.rotation.eulerAngles.z);

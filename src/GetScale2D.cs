@@ -18,10 +18,7 @@ namespace GameFlow {
 				return;
 			}
 
-			Transform t = _source;
-			if (t == null) {
-				t = _sourceVar.GetComponent<Transform>(_source);
-			}
+			Transform t = _sourceVar.GetComponent<Transform>(_source);
 
 			if (t != null) {
 				// The value is local, so a parent's scale is not applied.

@@ -88,7 +88,7 @@ namespace GameFlow
 			TreeMaximumFullLODCount,
 		}
 		/// <summary>
-		/// Takes priority over the variable when assigned.
+		/// Used when no variable is set.
 		/// </summary>
 		[SerializeField]
 		private Terrain _source;
@@ -108,16 +108,12 @@ namespace GameFlow
 			_source	= gameObject.GetComponent<Terrain>();
 		}
 		/// <summary>
-		/// The directly assigned terrain wins. The variable is read only when that field is empty,
-		/// and it is passed the same field as its fallback argument.
+		/// The variable wins, and it is passed the directly assigned terrain as its fallback
+		/// argument.
 		/// </summary>
 		protected override void OnExecute()
 		{
-			Terrain	source	= _source;
-			if (source == null)
-			{
-				source	= _sourceVar.GetComponent<Terrain>(_source);
-			}
+			Terrain	source	= _sourceVar.GetComponent<Terrain>(_source);
 			// Stops without writing, so the output keeps whatever value it held before.
 			if (source == null)
 			{

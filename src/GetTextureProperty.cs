@@ -85,13 +85,9 @@ namespace GameFlow
 		/// </summary>
 		protected override void OnExecute()
 		{
-			// The direct reference wins. The variable is read only when it is empty, and any value
-			// that is not a Texture resolves to null.
-			Texture	texture	= _source;
-			if (texture == null)
-			{
-				texture	= _sourceVar.GetValue(_source) as Texture;
-			}
+			// The variable wins, and any value that is not a Texture resolves to null; the direct
+			// reference is used when no variable is set.
+			Texture	texture	= _sourceVar.GetValue(_source) as Texture;
 			if (texture == null)
 			{
 				return;

@@ -94,15 +94,11 @@ namespace GameFlow
             if (_output == null)
                 return;
             
-            // A set _source wins; _sourceVar is consulted only when _source is null. A null result
-            // ends the block with the output unchanged.
-            var transform = _source;
+            // A set _sourceVar wins; _source is used when no variable is set. A null result ends
+            // the block with the output unchanged.
+            var transform = _sourceVar.GetComponent<Transform>(_source);
             if (transform == null)
-            {
-                transform = _sourceVar.GetComponent<Transform>(_source);
-                if (transform == null)
-                    return;
-            }
+                return;
             
             switch (_property)
             {

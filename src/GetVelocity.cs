@@ -22,10 +22,8 @@ namespace GameFlow
         {
             if (_output == null) return;
 
-            Rigidbody source = _target;
-            // The variable is consulted only when no Rigidbody is assigned directly; the direct
-            // field takes precedence, and _target is passed as the fallback value.
-            if (source == null) source = _targetVar.GetComponent<Rigidbody>(_target);
+            // The variable takes precedence, and _target is passed as the fallback value.
+            Rigidbody source = _targetVar.GetComponent<Rigidbody>(_target);
 
             // With no Rigidbody found, the output keeps its previous value.
             if (source != null)

@@ -20,10 +20,8 @@ namespace GameFlow
 
         protected override void OnExecute()
         {
-            Rigidbody source = _source;
-            // The direct field takes precedence; the variable is only consulted when it is
-            // unassigned.
-            if (source == null) source = _sourceVar.GetComponent<Rigidbody>(_source);
+            // The variable takes precedence; the direct field is used when no variable is set.
+            Rigidbody source = _sourceVar.GetComponent<Rigidbody>(_source);
 
             // Unlike the other velocity nodes, there is no null check on _output here, so a
             // missing output variable is not guarded against.

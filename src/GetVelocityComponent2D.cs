@@ -20,10 +20,8 @@ namespace GameFlow
 
         protected override void OnExecute()
         {
-            Rigidbody2D source = _source;
-            // The direct field takes precedence; the variable is only consulted when it is
-            // unassigned.
-            if (source == null) source = _sourceVar.GetComponent<Rigidbody2D>(_source);
+            // The variable takes precedence; the direct field is used when no variable is set.
+            Rigidbody2D source = _sourceVar.GetComponent<Rigidbody2D>(_source);
 
             // With no Rigidbody2D found, the output is left unchanged and _output is never
             // touched.

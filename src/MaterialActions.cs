@@ -115,14 +115,9 @@ namespace GameFlow
         
         protected override void OnExecute()
         {
-            // A fixed material takes precedence. The variable is read only when none is set,
-            // unlike the component targets of the other actions.
-            Material m = _target; 
-
-            if (m == null)
-            {
-                m = _targetVar.GetValue(_target) as Material; 
-            }
+            // The variable takes precedence, as for the component targets of the other actions;
+            // the fixed material is used when no variable is set.
+            Material m = _targetVar.GetValue(_target) as Material; 
 
             if (m == null)
             {

@@ -69,14 +69,11 @@ namespace GameFlow {
 		}
 
 		/// <summary>
-		/// Unlike the other actions here, the inspector Camera comes first. _targetVar is consulted
-		/// only when _target is null.
+		/// As in the other actions here, _targetVar comes first; the inspector Camera is used when
+		/// no variable is set.
 		/// </summary>
 		protected override void OnExecute() {
-			Camera target = _target;
-			
-            if(target == null)
-                target = _targetVar.GetComponent<Camera>(_target);
+			Camera target = _targetVar.GetComponent<Camera>(_target);
             
             if(target == null) return;
 

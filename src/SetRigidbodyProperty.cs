@@ -92,13 +92,11 @@ namespace GameFlow
 
 
 		/// <summary>
-		/// Unlike the 2D version, an assigned _target wins here; _targetVar is consulted only when
-		/// _target is null.
+		/// As in the 2D version, _targetVar wins here; _target is used when no variable is set.
 		/// </summary>
 		protected override void OnExecute()
 		{
-			var target = _target;
-			if (target == null) target = _targetVar.GetComponent<Rigidbody>(_target);
+			var target = _targetVar.GetComponent<Rigidbody>(_target);
 			if (target == null) return;
 
 			switch (_property)

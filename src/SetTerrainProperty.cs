@@ -64,7 +64,7 @@ namespace GameFlow
 		};
 		
 		/// <summary>
-		/// The direct reference wins; _targetVar is consulted only when _target is null.
+		/// Used when _targetVar is not set.
 		/// </summary>
 		[SerializeField] Terrain _target;
 		[SerializeField] Variable _targetVar;
@@ -97,10 +97,7 @@ namespace GameFlow
 		/// </summary>
 		protected override void OnExecute()
 		{
-			Terrain t = _target;
-			if(t == null) {
-				t = _targetVar.GetComponent<Terrain>(_target);
-			}
+			Terrain t = _targetVar.GetComponent<Terrain>(_target);
 			if(t == null) {
 				return;
 			}

@@ -71,12 +71,9 @@ namespace GameFlow
 
 		protected override void OnExecute()
 		{
-			// The direct reference is preferred. Otherwise the variable's value is used, and
-			// anything that is not a Texture resolves to null.
-			Texture t = _target;
-			if(t == null) {
-				t = _targetVar.GetValue(_target) as Texture;
-			}
+			// The variable's value is preferred, and anything that is not a Texture resolves to
+			// null; the direct reference is used when no variable is set.
+			Texture t = _targetVar.GetValue(_target) as Texture;
 			if(t == null) {
 				return;
 			}

@@ -16,15 +16,12 @@ namespace GameFlow
 		}
 
 		/// <summary>
-		/// A directly assigned body takes priority; the variable is consulted only when it is
-		/// empty.
+		/// The variable takes priority; a directly assigned body is used when no variable is
+		/// set.
 		/// </summary>
 		protected override void OnExecute()
 		{
-			Rigidbody2D rb = _target;
-			if (rb == null) {
-				rb =  _targetVar.GetComponent<Rigidbody2D>(_target);
-			}
+			Rigidbody2D rb = _targetVar.GetComponent<Rigidbody2D>(_target);
 			Execute(rb);
 		}
 

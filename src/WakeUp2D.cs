@@ -8,20 +8,15 @@ namespace GameFlow
 	public sealed class WakeUp2D : Action
 	{
 		/// <summary>
-		/// The serialized field wins whenever it is set. The Variable is consulted only when the
-		/// field is null.
+		/// The Variable wins whenever it is set. The serialized field is used only when no
+		/// Variable is set.
 		/// </summary>
 		[SerializeField] Rigidbody2D _target;
 		[SerializeField] Variable _targetVar;
 
 		protected override void OnExecute()
 		{
-			var rb2d = _target;
-
-			if (rb2d == null)
-			{
-				rb2d = _targetVar.GetComponent<Rigidbody2D>(_target);
-			}
+			var rb2d = _targetVar.GetComponent<Rigidbody2D>(_target);
 
 			Execute(rb2d);
 		}
