@@ -90,6 +90,7 @@ namespace GameFlow.Tests
 			Receiver receiver = gameFlow.gameObject.AddComponent<Receiver>();
 			OnStart program = gameFlow.AddBlock<OnStart>();
 			If branch = program.AddAction<If>();
+			branch.GetConditions().Add(null);  // a missing condition, skipped as when loading
 			Set(Set(branch.AddCondition<VariableValueCondition>(), "_variable", flag), "_boolValue", true);
 			Log(branch, "then");
 			// InvokeMethod finds its method when prepared, so the else branch must be prepared too.

@@ -41,8 +41,10 @@ namespace GameFlow.Tests
 			right.SetValue("right");
 			Variable score = NewVariable(gameFlow, "Score");
 			score.SetValue(100);
+			Variable part = NewVariable(gameFlow, "Part");
 
 			OnStart program = gameFlow.AddBlock<OnStart>();
+			Set(Set(Act<GetSubstring>(program, left, "_start", 2), "_length", 5), "_output", part);  // clipped to "ft"
 			Act<SetVariableValue>(program, count, "_intValue", 7);
 			Act<IncrementVariableValue>(program, count, "_intValue", 5);     // 12
 			Act<DecrementVariableValue>(program, count, "_intValue", 2);     // 10
@@ -67,6 +69,7 @@ namespace GameFlow.Tests
 			Assert.Equal(100, score.intValue);
 			Assert.Equal("right", left.stringValue);
 			Assert.Equal("left", right.stringValue);
+			Assert.Equal("ft", part.stringValue);
 		}
 
 		[Fact]
@@ -99,10 +102,17 @@ namespace GameFlow.Tests
 			OnStart program = gameFlow.AddBlock<OnStart>();
 			Set(Act<IncrementVariableValue>(program, total, "_intValue", 100), "_valueVar", step);  // linked: +10
 			Act<IncrementVariableValue>(program, total, "_intValue", 2);                           // typed: +2
+			GameObject other = new GameObject("Other");
+			other.transform.position = new Vector3(1, 2, 3);
+			Variable target = NewVariable(gameFlow, "Target");
+			target.SetValue(other);
+			Variable position = NewVariable(gameFlow, "Position");
+			Set(Set(Set(program.AddAction<GetPosition>(), "_target", gameFlow.transform), "_targetVar", target), "_output", position);
 
 			Start();
 
 			Assert.Equal(13, total.intValue);
+			Assert.Equal(new Vector3(1, 2, 3), position.vector3Value);  // the linked variable's object, not the field's
 		}
 
 		[Fact]
