@@ -17,7 +17,7 @@ namespace GameFlow.Tests
 		}
 	}
 
-	/// <summary>Issue 11: block loading, finding by id, programs built in code, legacy containers, listening ranges.</summary>
+	/// <summary>Block loading, finding by id, programs built in code, legacy containers, listening ranges.</summary>
 	public class BlockTests : TestHost
 	{
 		private static Variable NewVariable(GameϜlow gameFlow, string id)

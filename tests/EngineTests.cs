@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameFlow.Tests
 {
-	/// <summary>Issue 3: the stand-in engine as the actions and programs of src/ rest on it.</summary>
+	/// <summary>The stand-in engine as the actions and programs of src/ rest on it.</summary>
 	public class EngineTests : TestHost
 	{
 		static void Near(Vector3 expected, Vector3 actual)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameFlow.Tests
 {
-	/// <summary>Issue 10: the language in force, its changes, and what localized values answer.</summary>
+	/// <summary>The language in force, its changes, and what localized values answer.</summary>
 	public class LocalizationTests : TestHost
 	{
 		private static void Say(Program program, Variable message)

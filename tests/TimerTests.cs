@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GameFlow.Tests
 {
-	/// <summary>Issue 8: the Timer block, its actions, its condition and OnTimerExpire.</summary>
+	/// <summary>The Timer block, its actions, its condition and OnTimerExpire.</summary>
 	public class TimerTests : TestHost
 	{
 		private static Timer NewTimer(GameϜlow gameFlow, float duration, bool autoRestart = false)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameFlow.Tests
 {
-	/// <summary>Issue 12: the actions resting on the small classes, enums and extensions.</summary>
+	/// <summary>The actions resting on the small classes, enums and extensions.</summary>
 	public class UtilityTests : TestHost
 	{
 		/// <summary>An EvaluateConditions action writing the condition's answer into a new bool variable.</summary>

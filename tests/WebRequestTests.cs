@@ -10,7 +10,7 @@ using Xunit;
 
 namespace GameFlow.Tests
 {
-	/// <summary>Issue 9: web requests sent by programs to a small HTTP server on this machine.</summary>
+	/// <summary>Web requests sent by programs to a small HTTP server on this machine.</summary>
 	public class WebRequestTests : TestHost
 	{
 		private static int FreePort()
