@@ -85,19 +85,19 @@ namespace GameFlow
             case Function.Acos:
                 // Inverse trig results are converted from radians to degrees and rounded to 4
                 // decimals, e.g. Acos(0) becomes 90 when Degrees is selected.
-                var scale = angleUnit == AngleUnit.Degrees ? 57.29578f : 1f;
+                var scale = angleUnit == AngleUnit.Degrees ? Mathf.Rad2Deg : 1f;
                 return (float)System.Math.Round(Mathf.Acos(value1) * scale, 4);
 
             case Function.Asin:
-                scale = angleUnit == AngleUnit.Degrees ? 57.29578f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Rad2Deg : 1f;
                 return (float)System.Math.Round(Mathf.Asin(value1) * scale, 4);
 
             case Function.Atan:
-                scale = angleUnit == AngleUnit.Degrees ? 57.29578f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Rad2Deg : 1f;
                 return (float)System.Math.Round(Mathf.Atan(value1) * scale, 4);
 
             case Function.Atan2:
-                scale = angleUnit == AngleUnit.Degrees ? 57.29578f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Rad2Deg : 1f;
                 return (float)System.Math.Round(Mathf.Atan2(value1, value2) * scale, 4);
 
             case Function.Ceil:
@@ -106,7 +106,7 @@ namespace GameFlow
             case Function.Cos:
                 // Direct trig inputs are converted from degrees to radians and results rounded to
                 // 6 decimals, so Cos(90°) gives 0 rather than a tiny residue.
-                scale = angleUnit == AngleUnit.Degrees ? 0.017453292f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Deg2Rad : 1f;
                 return (float)System.Math.Round(Mathf.Cos(value1 * scale), 6);
 
             case Function.Exp:
@@ -135,14 +135,14 @@ namespace GameFlow
                 return Mathf.Sign(value1);
 
             case Function.Sin:
-                scale = angleUnit == AngleUnit.Degrees ? 0.017453292f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Deg2Rad : 1f;
                 return (float)System.Math.Round(Mathf.Sin(value1 * scale), 6);
 
             case Function.Sqrt:
                 return Mathf.Sqrt(value1);
 
             case Function.Tan:
-                scale = angleUnit == AngleUnit.Degrees ? 0.017453292f : 1f;
+                scale = angleUnit == AngleUnit.Degrees ? Mathf.Deg2Rad : 1f;
                 return (float)System.Math.Round(Mathf.Tan(value1 * scale), 6);
                 
             case Function.Mod:
