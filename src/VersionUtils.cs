@@ -26,8 +26,7 @@ namespace GameFlow {
     public static int VersionNumbersToInt(int major, int minor, int fix) {
       // Example: 2018.1.5 gives 2018000000 + 1000 + 5 = 2018001005. A minor or a fix above 999 can
       // run into the next field.
-      int old = (major * 1000000) + (minor * 1000) + fix;
-      return old;
+      return (major * 1000000) + (minor * 1000) + fix;
     }
 
     public static int v10Int = VersionStringToInt("1.0");
