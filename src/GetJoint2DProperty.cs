@@ -475,67 +475,67 @@ namespace GameFlow {
 
 			// A Joint2D of a type not handled here, such as a derived or future joint type, falls
 			// past this block and writes nothing.
-			var wheelJoingSrc = source as WheelJoint2D;
-			if (wheelJoingSrc != null) {
+			var wheelJointSrc = source as WheelJoint2D;
+			if (wheelJointSrc != null) {
 				switch (_wheelProperty) {
 				case WheelJointProperty.BreakForce:
-					_output.SetValue(wheelJoingSrc.breakForce);
+					_output.SetValue(wheelJointSrc.breakForce);
 					break;
 				case WheelJointProperty.BreakTorque:
-					_output.SetValue(wheelJoingSrc.breakTorque);
+					_output.SetValue(wheelJointSrc.breakTorque);
 					break;
 				case WheelJointProperty.ConnectedBody:
-					_output.SetValue(wheelJoingSrc.connectedBody);
+					_output.SetValue(wheelJointSrc.connectedBody);
 					break;
 				case WheelJointProperty.EnableCollision:
-					_output.SetToggleValue(wheelJoingSrc.enableCollision);
+					_output.SetToggleValue(wheelJointSrc.enableCollision);
 					break;
 				case WheelJointProperty.ReactionForce:
-					_output.SetValue(wheelJoingSrc.reactionForce);
+					_output.SetValue(wheelJointSrc.reactionForce);
 					break;
 				case WheelJointProperty.ReactionTorque:
-					_output.SetValue(wheelJoingSrc.reactionTorque);
+					_output.SetValue(wheelJointSrc.reactionTorque);
 					break;
 				case WheelJointProperty.Anchor:
-					_output.SetValue(wheelJoingSrc.anchor);
+					_output.SetValue(wheelJointSrc.anchor);
 					break;
 				case WheelJointProperty.AutoConfigureConnectedAnchor:
-					_output.SetToggleValue(wheelJoingSrc.autoConfigureConnectedAnchor);
+					_output.SetToggleValue(wheelJointSrc.autoConfigureConnectedAnchor);
 					break;
 				case WheelJointProperty.ConnectedAnchor:
-					_output.SetValue(wheelJoingSrc.connectedAnchor);
+					_output.SetValue(wheelJointSrc.connectedAnchor);
 					break;
 				case WheelJointProperty.JointSpeed:
-					_output.SetValue(wheelJoingSrc.jointSpeed);
+					_output.SetValue(wheelJointSrc.jointSpeed);
 					break;
 				case WheelJointProperty.JointTranslation:
-					_output.SetValue(wheelJoingSrc.jointTranslation);
+					_output.SetValue(wheelJointSrc.jointTranslation);
 					break;
 				case WheelJointProperty.Motor_MaxTorque:
-					_output.SetValue(wheelJoingSrc.motor.maxMotorTorque);
+					_output.SetValue(wheelJointSrc.motor.maxMotorTorque);
 					break;
 				case WheelJointProperty.Motor_Speed:
-					_output.SetValue(wheelJoingSrc.motor.motorSpeed);
+					_output.SetValue(wheelJointSrc.motor.motorSpeed);
 					break;
 				case WheelJointProperty.Suspension_Angle:
 					// suspension is a struct, so angle, damping ratio and frequency are each read
 					// from a fresh copy.
-					_output.SetValue(wheelJoingSrc.suspension.angle);
+					_output.SetValue(wheelJointSrc.suspension.angle);
 					break;
 				case WheelJointProperty.Suspension_DampingRatio:
-					_output.SetValue(wheelJoingSrc.suspension.dampingRatio);
+					_output.SetValue(wheelJointSrc.suspension.dampingRatio);
 					break;
 				case WheelJointProperty.Suspension_Frequency:
-					_output.SetValue(wheelJoingSrc.suspension.frequency);
+					_output.SetValue(wheelJointSrc.suspension.frequency);
 					break;
 				case WheelJointProperty.UseMotor:
-					_output.SetToggleValue(wheelJoingSrc.useMotor);
+					_output.SetToggleValue(wheelJointSrc.useMotor);
 					break;
 				case WheelJointProperty.JointAngle:
-					_output.SetValue(wheelJoingSrc.jointAngle);
+					_output.SetValue(wheelJointSrc.jointAngle);
 					break;
 				case WheelJointProperty.JointLinearSpeed:
-					_output.SetValue(wheelJoingSrc.jointLinearSpeed);
+					_output.SetValue(wheelJointSrc.jointLinearSpeed);
 					break;
 				}
 				return;
