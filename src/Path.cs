@@ -47,17 +47,17 @@ namespace GameFlow {
 
 		public PathType pathType {
 			get { return _pathType; }
-			set { _pathType = value; _needsUpdate = true; }
+			set { _pathType = value; SetDirty(); }
 		}
 		
 		public int subdivisions {
 			get { return _subdivisions; }
-			set { _subdivisions = value; _needsUpdate = true; }
+			set { _subdivisions = value; SetDirty(); }
 		}
 
 		public bool closed {
 			get { return _closed; }
-			set { _closed = value; _needsUpdate = true; }
+			set { _closed = value; SetDirty(); }
 		}
 
 		public Color color {
