@@ -95,6 +95,7 @@ namespace GameFlow
         private Transform _targetTransform;
 
         private Vector2 _startPosition;
+        private float _startAngle;
 
         private Transform _lookTransform;
         private Vector2 _lookPosition;
@@ -142,13 +143,14 @@ namespace GameFlow
             }
 
             _startPosition = _targetTransform.position;
+            _startAngle = _targetTransform.eulerAngles.z;
 
-            // Velocity duration is the absolute target angle divided by the speed, not the
-            // remaining turn. For example, an angle of 270 at 90 deg/sec gives 3 seconds.
+            // Velocity duration is the remaining turn divided by the speed. For example, a turn
+            // from 0 to 270 (90 degrees the short way) at 90 deg/sec gives 1 second.
             if (_mode == Mode.Velocity)
             {
                 float angle = GetAngle(_startPosition, _lookPosition);
-                duration = angle / VariableExt.GetValue(_speedVar, _speed);
+                duration = Mathf.Abs(Mathf.DeltaAngle(_startAngle, angle)) / VariableExt.GetValue(_speedVar, _speed);
             }
 
             // Instant turns the whole way in the frame it runs.
@@ -207,9 +209,8 @@ namespace GameFlow
             {
                 float angle = GetAngle(origin, _lookPosition);
                 var delta = MathUtils.EaseDelta(elapsedUnit, easingType, curve);
-                // Interpolates from absolute angle 0, not from the setup rotation, so the object
-                // always eases in from zero rotation around Z.
-                _targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(0, angle, delta), Vector3.forward);
+                // Interpolates from the rotation around Z at setup.
+                _targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(_startAngle, angle, delta), Vector3.forward);
             }
         }
 

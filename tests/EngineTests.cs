@@ -249,13 +249,19 @@ namespace GameFlow.Tests
 			Set(Set(Set(look, "_lookTargetType", LookAt.TargetType.Direction), "_lookTargetDirection", new Vector3(0, 1, 1)), "_mode", LookAt.Mode.Instant);
 			OnStart program2D = NewOnStart("2D");
 			Act<LookAt2D>(program2D, ("_lookTargetType", LookAt2D.TargetType.Direction), ("_lookTargetDirection", new Vector2(1, 0)), ("_mode", LookAt2D.Mode.Instant));
+			OnStart turning2D = NewOnStart("Turning 2D");
+			turning2D.transform.eulerAngles = new Vector3(0, 0, 300);
+			// From 300 to 270 at 90 deg/sec: a third of a second.
+			Act<LookAt2D>(turning2D, ("_lookTargetType", LookAt2D.TargetType.Direction), ("_lookTargetDirection", new Vector2(1, 0)), ("_mode", LookAt2D.Mode.Velocity));
 
 			Start(15);
 			// Halfway through the Rotate.
 			Assert.InRange(program.transform.eulerAngles.y, 40f, 50f);
 			Near(new Vector3(0, 0, 270), program2D.transform.eulerAngles);   // forward up, turned right
+			Assert.InRange(turning2D.transform.eulerAngles.z, 271f, 290f);   // eases on from its own rotation
 			Engine.RunFrames(20);
 			Near(new Vector3(315, 0, 0), program.transform.eulerAngles);
+			Near(new Vector3(0, 0, 270), turning2D.transform.eulerAngles);
 		}
 
 		[Fact]

@@ -42,12 +42,14 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
-        public static float LerpAngle(float a, float b, float t)
+        public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
+
+        public static float DeltaAngle(float current, float target)
         {
-            float d = (b - a) % 360;
+            float d = (target - current) % 360;
             if (d < 0) d += 360;
             if (d > 180) d -= 360;
-            return a + d * Clamp01(t);
+            return d;
         }
     }
 }
