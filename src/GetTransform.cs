@@ -33,12 +33,11 @@ namespace GameFlow
         /// </summary>
         protected override void OnLoad()
         {
-            // Cache the Transform of the target if one is set.
-            if (_target != null)
+            // Cache the Transform of the target if one is set and no variable is linked.
+            if (_target != null && _targetVar == null)
             {
-                // The cached Transform is taken only at load and only from _target. While it
-                // exists, _targetVar is never consulted, and later changes to _target are not
-                // picked up.
+                // The cached Transform is taken only at load and only from _target, so later
+                // changes to _target are not picked up.
                 _transform = _target.GetComponent<Transform>();
             }
         }
@@ -58,8 +57,8 @@ namespace GameFlow
             }
             else
             {
-                // Reached only without a cached Transform; a value that is not a GameObject leaves
-                // the output unchanged.
+                // Reached without a cached Transform, as when a variable is linked; a value that is
+                // not a GameObject leaves the output unchanged.
                 var target = _targetVar.GetValue(_target) as GameObject;
                 if (target != null)
                 {

@@ -108,11 +108,14 @@ namespace GameFlow.Tests
 			target.SetValue(other);
 			Variable position = NewVariable(gameFlow, "Position");
 			Set(Set(Set(program.AddAction<GetPosition>(), "_target", gameFlow.transform), "_targetVar", target), "_output", position);
+			Variable transform = NewVariable(gameFlow, "Transform");
+			Set(Set(Set(program.AddAction<GetTransform>(), "_target", gameFlow.gameObject), "_targetVar", target), "_output", transform);
 
 			Start();
 
 			Assert.Equal(13, total.intValue);
 			Assert.Equal(new Vector3(1, 2, 3), position.vector3Value);  // the linked variable's object, not the field's
+			Assert.Same(other.transform, transform.objectValue);
 		}
 
 		[Fact]
