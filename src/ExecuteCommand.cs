@@ -43,11 +43,11 @@ namespace GameFlow
             
             if (program == null) { return; }
             
-            // An already running program starts again when restart or wait is set; otherwise it is
-            // left running and this action does not wait.
-            if (!program.executing || restart || wait)
+            // An already running program starts again only when restart is set; otherwise it is
+            // left running, and with wait set this action waits for it to finish.
+            _runningProgram = program;
+            if (!program.executing || restart)
             {
-                _runningProgram = program;
                 program.Execute();
             }
         }

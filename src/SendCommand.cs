@@ -81,11 +81,11 @@ namespace GameFlow
                 return;
             }
 
-            // A program that is already running is restarted only if restart or wait is set;
-            // otherwise it continues and this action does not wait on it.
-            if (!program.executing || this.restart || this.wait)
+            // A program that is already running is restarted only if restart is set; otherwise it
+            // continues, and with wait set this action waits for it to finish.
+            _runningProgram = program;
+            if (!program.executing || this.restart)
             {
-                _runningProgram = program;
                 program.Execute();
             }
         }

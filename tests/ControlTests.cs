@@ -178,10 +178,13 @@ namespace GameFlow.Tests
 			OnStart runner = NewOnStart("Runner");
 			Set(Set(runner.AddAction<SendCommand>(), "_target", door.gameObject), "_commandId", "Command");
 			Log(runner, "after door");
+			OnStart second = NewOnStart("Second");   // the door is opening by now: waits for it, no restart
+			Act<SendCommand>(second, ("_target", door.gameObject), ("_commandId", "Command"), ("_restart", false));
+			Log(second, "second after door");
 
 			Start(60);
 
-			Assert.Equal("door opens after door", Lines(console));
+			Assert.Equal("door opens after door second after door", Lines(console));
 			Assert.Equal(1, opening.executionCount);
 		}
 
